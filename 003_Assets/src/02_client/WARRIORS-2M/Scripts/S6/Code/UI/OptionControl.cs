@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class OptionControl : MonoBehaviour
+{
+	public OptionControl()
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class q : MonoBehaviour {
+	public  void Main ()  {
+	}
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[System.Serializable]
+public class StoreInput : MonoBehaviour {
+	public  void Main ()  {
+	}
+}

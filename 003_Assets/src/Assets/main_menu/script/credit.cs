@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public struct Upgrade
+{
+	public float amount;
+	public int cost;
+}
