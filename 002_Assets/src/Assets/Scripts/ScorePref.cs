@@ -25,6 +25,7 @@ public class ScorePref {
         lock (valueTable.SyncRoot) {
             try {
                 fileLocation = Path.Combine(System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal), fileName);
+                key = Encoding.ASCII.GetBytes(password);
                 if (!File.Exists(fileLocation)) {
                     File.Create(fileLocation).Dispose();
                 }

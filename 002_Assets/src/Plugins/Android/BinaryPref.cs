@@ -133,7 +133,7 @@ public class BinaryPref
             {
                 Debug.Log("XXXXXXXX" + index);
                 valueTable.Clear();
-                SetInt("Slot", index);
+                SetString("Slot", index.ToString());
                 SetString("UUID", RalratiaBinding.getDeviceUUID());
                 Flush();
             }

@@ -36,6 +36,7 @@ public class RalraTia_logo : MonoBehaviour
 		string dataPath = UnityToAndroid.getDataPath();
 		BinaryPref.SetPath(dataPath);
 		CommonPref.SetPath(dataPath);
+		CommonPref.Load();
 		
 		Define.Init();
 	

@@ -67,14 +67,7 @@ public enum GameMode
 {
 	None, Normal, Hard, Hell, Back
 }
-public enum INAPP_ERROR
-{
-	SKErrorUnknown,
-	SKErrorClientInvalid,
-	SKErrorPaymentCancelled,
-	SKErrorPaymentInvalid,
-	SKErrorPaymentNotAllowed,MAX
-}
+// INAPP_ERROR is declared once, in 002 Assets/Scripts/Common/Connection.cs
 public enum InAppPurchaseStatus
 {
 	OK,

@@ -1,0 +1,195 @@
+// One run of the game in the host: the device's data folder, the gold server stand-in, the level table, the frame
+// loop with scripted input, and the screen print. Program.cs and the tests both start the game through it.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Reflection.Emit;
+using System.Text;
+using GoldServerStandIn;
+using UnityEngine;
+
+public sealed class Session : IDisposable
+{
+	public const int ServerPort = 10111;
+	public readonly GoldServer Server;
+	public readonly List<string> Loads = new List<string>();
+	public int Frame { get; private set; }
+	readonly SortedDictionary<int, List<Action>> schedule = new SortedDictionary<int, List<Action>>();
+	readonly Action<string> print;
+
+	// A fresh start of the game's process: engine and game statics reset, data in dataDir
+	public Session(string dataDir, int width = 480, int height = 320, bool log = false, Action<string> print = null)
+	{
+		this.print = print ?? (s => { });
+		Engine.Reset();
+		Device.Reset();
+		Directory.CreateDirectory(dataDir);
+		Application.persistentDataPath = Path.GetFullPath(dataDir);
+		Environment.SetEnvironmentVariable("HOME", Application.persistentDataPath); // the device's personal folder (ScorePref)
+		Screen.width = width;
+		Screen.height = height;
+		Engine.LogEnabled = log;
+		Engine.Output = this.print;
+		ResetGameStatics();
+		Resources.Folders.Clear();
+		Resources.Folders.AddRange(ResourceFolders());
+		Scenes.Register();
+		Engine.LevelLoaded += (index, name) => { Loads.Add(name); this.print(string.Format("== frame {0}: level {1} \"{2}\" loaded", Frame, index, name)); };
+		Server = new GoldServer(ServerPort);
+		Server.Start();
+	}
+
+	public void Dispose() { Server.Dispose(); }
+
+	// Level 0 is the publisher splash; any other level starts as the game does: level 0's Awake, then that level
+	public void Start(int level = 0, IEnumerable<string> add = null)
+	{
+		Engine.LoadNow(0);
+		if (level != 0) Engine.LoadNow(level);
+		foreach (string cls in add ?? new string[0]) new GameObject(cls).AddComponent(cls);
+	}
+
+	public void Run(int frames)
+	{
+		for (int i = 0; i < frames && !Engine.QuitRequested; i++) Step();
+	}
+
+	// runs until the condition holds; false if it did not within maxFrames
+	public bool RunUntil(Func<bool> done, int maxFrames)
+	{
+		for (int i = 0; i < maxFrames; i++)
+		{
+			if (done()) return true;
+			Step();
+		}
+		return done();
+	}
+
+	void Step()
+	{
+		List<Action> due;
+		if (schedule.TryGetValue(Frame, out due)) { schedule.Remove(Frame); foreach (Action a in due) a(); }
+		Frame++;
+		Engine.Frame();
+	}
+
+	public void At(int frame, Action a)
+	{
+		if (!schedule.ContainsKey(frame)) schedule[frame] = new List<Action>();
+		schedule[frame].Add(a);
+	}
+
+	// input in GUI coordinates (480x320 based, top-left) scaled to the screen; a tap is down, then up on the next frame
+	Vector2 Pos(float x, float y) { return new Vector2(x * Screen.width / 480f, Screen.height - y * Screen.height / 320f); }
+	public void Tap(float x, float y) { TapAt(Frame, x, y); }
+	public void TapAt(int frame, float x, float y)
+	{
+		At(frame, () => Input.QueueTouchDown(Pos(x, y)));
+		At(frame + 1, () => Input.QueueTouchUp(Pos(x, y)));
+	}
+	public void Down(int frame, float x, float y) { At(frame, () => Input.QueueTouchDown(Pos(x, y))); }
+	public void Move(int frame, float x, float y) { At(frame, () => Input.QueueTouchMove(Pos(x, y))); }
+	public void Up(int frame, float x, float y) { At(frame, () => Input.QueueTouchUp(Pos(x, y))); }
+	public void Key(KeyCode k) { KeyAt(Frame, k); }
+	public void KeyAt(int frame, KeyCode k)
+	{
+		At(frame, () => Input.QueueKey(k, true));
+		At(frame + 1, () => Input.QueueKey(k, false));
+	}
+
+	// the input file: "FRAME tap X Y", "FRAME down|move|up X Y", "FRAME key KEYCODE", "FRAME type TEXT", "FRAME pause|resume", "FRAME show"
+	public void Script(IEnumerable<string> lines)
+	{
+		foreach (string raw in lines)
+		{
+			string line = raw.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) continue;
+			string[] p = line.Split(new[] { ' ' }, 3);
+			int f = int.Parse(p[0]);
+			string rest = p.Length > 2 ? p[2] : "";
+			float[] xy = p[1] == "tap" || p[1] == "down" || p[1] == "move" || p[1] == "up" ? rest.Split(' ').Select(float.Parse).ToArray() : null;
+			switch (p[1])
+			{
+				case "tap": TapAt(f, xy[0], xy[1]); break;
+				case "down": Down(f, xy[0], xy[1]); break;
+				case "move": Move(f, xy[0], xy[1]); break;
+				case "up": Up(f, xy[0], xy[1]); break;
+				case "key": KeyAt(f, (KeyCode)Enum.Parse(typeof(KeyCode), rest, true)); break;
+				case "type": At(f, () => Input.QueueText(rest)); break;
+				case "pause": At(f, () => Engine.ApplicationPause(true)); break;
+				case "resume": At(f, () => Engine.ApplicationPause(false)); break;
+				case "show": At(f, () => print(Show())); break;
+				default: throw new FormatException("input line: " + line);
+			}
+		}
+	}
+
+	// what the screen would show: the GUI display list, the visible panels and renderers, the texts
+	public string Show()
+	{
+		StringBuilder b = new StringBuilder();
+		b.AppendLine(string.Format("-- screen at frame {0}, level {1} \"{2}\"", Frame, Application.loadedLevel, Application.loadedLevelName));
+		foreach (GUIEntry e in GUI.DisplayList) b.AppendLine("  gui " + e);
+		foreach (Renderer r in Visible<Renderer>())
+		{
+			Texture t = r.sharedMaterial == null ? null : r.sharedMaterial.mainTexture;
+			if (t == null || r.GetComponent<SysFontText>() != null) continue;
+			ImagePanel panel = r.GetComponent<ImagePanel>();
+			b.AppendLine(panel != null ? string.Format("  panel {0} {1} tex {2}", r.name, panel.rect, t.name) : string.Format("  mesh {0} at {1} tex {2}", r.name, r.transform.position, t.name));
+		}
+		foreach (SysFontText t in Visible<SysFontText>())
+			if (!string.IsNullOrEmpty(t.Text)) b.AppendLine(string.Format("  text {0} \"{1}\"", t.name, t.Text.Replace("\n", "\\n")));
+		return b.ToString();
+	}
+
+	// shown: active, enabled, and not parked at z 1000 (how the game's panels hide)
+	static IEnumerable<T> Visible<T>() where T : Component
+	{
+		foreach (T c in UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>())
+		{
+			Renderer r = c.GetComponent<Renderer>();
+			Behaviour bh = c as Behaviour;
+			if ((r != null && !r.enabled) || (bh != null && !bh.enabled) || c.transform.position.z >= 999f) continue;
+			yield return c;
+		}
+	}
+
+	// the Resources folders of the game's three trees
+	static IEnumerable<string> ResourceFolders()
+	{
+		string root = ProjectRoot();
+		foreach (string tree in new[] { "001_Assets", "002_Assets", "003_Assets" })
+		{
+			string dir = Path.Combine(root, tree);
+			if (!Directory.Exists(dir)) continue;
+			foreach (string d in Directory.GetDirectories(dir, "Resources", SearchOption.AllDirectories)) yield return d;
+		}
+	}
+
+	public static string ProjectRoot()
+	{
+		for (string d = AppContext.BaseDirectory; d != null; d = Path.GetDirectoryName(d))
+			if (File.Exists(Path.Combine(d, "Assembly-CSharp.csproj"))) return d;
+		throw new DirectoryNotFoundException("project root (Assembly-CSharp.csproj) not found above " + AppContext.BaseDirectory);
+	}
+
+	// A restart: every static field of the game back to its start value (after the device's paths and screen are set)
+	static void ResetGameStatics()
+	{
+		foreach (Type t in typeof(AudioPoolManager).Assembly.GetTypes())
+		{
+			if (t.IsGenericTypeDefinition) continue;
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
+			if (t.TypeInitializer == null) continue;
+			// the static constructor runs again (reflection's Invoke would not run it a second time)
+			DynamicMethod cctor = new DynamicMethod("restart", null, Type.EmptyTypes, t.Module, true);
+			ILGenerator il = cctor.GetILGenerator();
+			il.Emit(OpCodes.Call, t.TypeInitializer);
+			il.Emit(OpCodes.Ret);
+			((Action)cctor.CreateDelegate(typeof(Action)))();
+		}
+	}
+}

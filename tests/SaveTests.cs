@@ -1,0 +1,61 @@
+using UnityEngine;
+using Xunit;
+
+public class SaveTests
+{
+	// what ProfileUI.NewGame writes into a slot: the progress, the device and the slot it belongs to
+	static void SaveSlot(int slot, int nowStage)
+	{
+		BinaryPref.Load(slot);
+		BinaryPref.SetInt("NowStage", nowStage);
+		BinaryPref.SetString("UUID", RalratiaBinding.getDeviceUUID());
+		BinaryPref.SetString("Slot", slot.ToString());
+		BinaryPref.Flush();
+	}
+
+	[Fact]
+	public void SlotCommonAndScoreFilesAreKeptAcrossARestart()
+	{
+		string device = Host.NewDevice();
+		using (Session s = Host.Start(0, device))
+		{
+			SaveSlot(1, 4);
+			CommonPref.SetInt("gold", 700);
+			CommonPref.Flush();
+			ScorePref.SetInt("Normal_Rank_1", 1200);
+			ScorePref.Flush();
+		}
+		using (Session s = Host.Start(0, device))
+		{
+			Assert.Equal(700, CommonPref.GetInt("gold"));
+			Assert.Equal(1200, ScorePref.GetInt("Normal_Rank_1"));
+			BinaryPref.Load(1);
+			Assert.Equal(4, BinaryPref.GetInt("NowStage"));
+			Assert.Equal(700, BinaryPref.GetInt("gold"));
+		}
+	}
+
+	[Fact]
+	public void SavesOfAnotherDeviceAreWipedAndTheSlotStaysUsable()
+	{
+		string device = Host.NewDevice();
+		using (Session s = Host.Start(0, device))
+		{
+			SaveSlot(0, 6);
+			CommonPref.SetInt("gold", 900);
+			CommonPref.Flush();
+		}
+		using (Session s = new Session(device))
+		{
+			Device.UniqueId = "another-device";
+			s.Start(0);
+			Assert.Equal(0, CommonPref.GetInt("gold"));
+			BinaryPref.Load(0);
+			Assert.Equal(0, BinaryPref.GetInt("NowStage"));
+			BinaryPref.SetInt("NowStage", 2);
+			BinaryPref.Flush();
+			BinaryPref.Load(0);
+			Assert.Equal(2, BinaryPref.GetInt("NowStage"));
+		}
+	}
+}
