@@ -37,4 +37,10 @@ public partial class DamageShow : MonoBehaviour
         for (i = 0; i < str.Length; i++)
             NumMat[i].mainTextureOffset = new Vector2(Num_Pos[i], 0);
     }
+
+    // the digit's place on the number strip (ten digits, 0.1 each; 1 is blank)
+    public virtual float Process_Num(char c)
+    {
+        return (c - '0') * 0.1f;
+    }
 }

@@ -9,13 +9,13 @@ public class State
 	public StateEnum stateEnum;
 	
 	//스테이트가 시작될때 실행
-	public Boo.Lang.ICallable OnStart;
+	public EventFunction OnStart;
 	
 	//스테이트가 실행되는 동안 
-	public Boo.Lang.ICallable OnUpdate;
+	public EventFunction OnUpdate;
 	
 	//스테이트가 종료될때 실행 
-	public Boo.Lang.ICallable OnEnd;
+	public EventFunction OnEnd;
 	
 	public int gold;
 	
@@ -79,13 +79,13 @@ public class StateManager : MonoBehaviour
 			if(currentState != null)
 			{
 				print(currentState.stateEnum);
-				currentState.OnEnd.Call(new object[0]);
+				currentState.OnEnd();
 			}
 				
 			if(nextState != null)
 			{
 				print(nextState.stateEnum);
-				nextState.OnStart.Call(new object[0]);
+				nextState.OnStart();
 			}
 		}
 		
@@ -95,7 +95,7 @@ public class StateManager : MonoBehaviour
 	public virtual void Update()
 	{
 		if(currentState != null)
-			currentState.OnUpdate.Call(new object[0]);
+			currentState.OnUpdate();
 	}
 	
 	public virtual int GetTotal()

@@ -186,6 +186,17 @@ public partial class player_base : MonoBehaviour
 		}
 	}
 
+	// the pressed action (nowaction f1..f6) becomes the next action: gun, punch, the two weapons, the two specials
+	public virtual void skill_input_checker(int _skill_level)
+	{
+		if(nowaction == "f1_s" || nowaction == "f1_h") next_action = "shot";
+		else if(nowaction == "f2_s" || nowaction == "f2_h") next_action = "kick";
+		else if(nowaction == "f3_s") weapon_skill(101);
+		else if(nowaction == "f4_s") weapon_skill(201);
+		else if(nowaction == "f5_s") special_skill(101);
+		else if(nowaction == "f6_s") special_skill(201);
+	}
+
 	//「特殊スキル再生」
 	public virtual void special_skill(int _mode)
 	{

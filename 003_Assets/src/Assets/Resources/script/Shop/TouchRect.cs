@@ -18,6 +18,11 @@ public class TouchRect  {
 	public static Touch touch;
 	public static Vector2  mousePosition;
 	public static int touchCount;
+
+	// modal levels beyond the popups' 1 and 2: the menu's exit dialog
+	public static class MODAL {
+		public const int THIRD = 3;
+	}
 	
 	public virtual void  Touch ( float i , float j , float k , float l)  {
 		Touch(new ARect(i,j,k,l).rect);
