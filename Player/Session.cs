@@ -13,6 +13,9 @@ using UnityEngine;
 public sealed class Session : IDisposable
 {
 	public const int ServerPort = 10111;
+	// where the gold server stand-in listens and the scenes point GoldSync and GiftModule: this machine
+	// (SIRDEATH_SERVER_IP may pick another loopback address, for test runs side by side)
+	public static readonly string ServerIp = Environment.GetEnvironmentVariable("SIRDEATH_SERVER_IP") ?? "127.0.0.1";
 	public readonly GoldServer Server;
 	public readonly List<string> Loads = new List<string>();
 	public int Frame { get; private set; }
@@ -37,7 +40,7 @@ public sealed class Session : IDisposable
 		Resources.Folders.AddRange(ResourceFolders());
 		Scenes.Register();
 		Engine.LevelLoaded += (index, name) => { Loads.Add(name); this.print(string.Format("== frame {0}: level {1} \"{2}\" loaded", Frame, index, name)); };
-		Server = new GoldServer(ServerPort);
+		Server = new GoldServer(ServerIp, ServerPort);
 		Server.Start();
 	}
 

@@ -30,8 +30,12 @@ namespace GoldServerStandIn
 		TcpListener listener;
 		int lastSeq;
 
-		public GoldServer(int port)
+		readonly IPAddress address;
+
+		// address: a loopback address (127.x.x.x)
+		public GoldServer(string address, int port)
 		{
+			this.address = IPAddress.Parse(address);
 			this.port = port;
 		}
 
@@ -41,7 +45,7 @@ namespace GoldServerStandIn
 			{
 				if (listener != null)
 					return;
-				listener = new TcpListener(IPAddress.Loopback, port);
+				listener = new TcpListener(address, port);
 				listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
 				listener.Start();
 				new Thread(AcceptLoop) { IsBackground = true, Name = "GoldServer accept" }.Start(listener);
@@ -281,7 +285,8 @@ namespace GoldServerStandIn
 							gold[Key(s.Uuid)] = (int)Math.Clamp(GetGold(s.Uuid) + sum, 0, int.MaxValue);
 						Log("gift " + s.Uuid + " " + sum);
 					}
-					byte[] r = Reply(code, 18 + 8 * list.Count, true, 0);
+					// no gift waiting: status 0, and the client goes on without a gift popup
+					byte[] r = Reply(code, 18 + 8 * list.Count, list.Count > 0, 0);
 					r[5] = (byte)list.Count;
 					for (int i = 0; i < list.Count; i++)
 						Array.Copy(BitConverter.GetBytes(list[i]), 0, r, 10 + 8 * i, 4);

@@ -17,7 +17,7 @@ public class GoldSync : MonoBehaviour
 	public System.Threading.Thread comunicateThread;
 
 	public int gold;
-	public string ip;
+	public string ip = "sync.payments.example";
 	public int port;
 
 	public bool isMaxGoldControl = false;
@@ -103,7 +103,7 @@ public class GoldSync : MonoBehaviour
 			{
 				state = ConnectState.Wait;
 
-				client.BeginConnect("sync.payments.example", Define.port, (asyncResult)=>{
+				client.BeginConnect(ip, Define.port, (asyncResult)=>{
 
 					connectDone.Set();
 
@@ -278,7 +278,7 @@ public class GoldSync : MonoBehaviour
 			{
 				state = ConnectState.Wait;
 
-				client.BeginConnect("sync.payments.example", Define.port, (asyncResult)=>{
+				client.BeginConnect(ip, Define.port, (asyncResult)=>{
 
 					connectDone.Set();
 
@@ -398,7 +398,7 @@ public class GoldSync : MonoBehaviour
 
 				ManualResetEvent connectDone = new ManualResetEvent(false);
 
-				client.BeginConnect("sync.payments.example", Define.port, (asyncResult)=>{
+				client.BeginConnect(ip, Define.port, (asyncResult)=>{
 
 					connectDone.Set();
 
@@ -581,7 +581,7 @@ public class GoldSync : MonoBehaviour
 			{
 				state = ConnectState.Wait;
 
-				inAppClient.BeginConnect("sync.payments.example", Define.port, (asyncResult)=>{
+				inAppClient.BeginConnect(ip, Define.port, (asyncResult)=>{
 
 					connectDone.Set();
 
@@ -786,7 +786,7 @@ public class GoldSync : MonoBehaviour
 			{
 				state = ConnectState.Wait;
 
-				client.BeginConnect("sync.payments.example", Define.port, (asyncResult)=>{
+				client.BeginConnect(ip, Define.port, (asyncResult)=>{
 
 					connectDone.Set();
 
@@ -936,7 +936,7 @@ public class GoldSync : MonoBehaviour
 
 		ManualResetEvent connectDone = new ManualResetEvent(false);
 
-		client.BeginConnect("sync.payments.example", Define.port, (asyncResult)=>{
+		client.BeginConnect(ip, Define.port, (asyncResult)=>{
 
 			connectDone.Set();
 

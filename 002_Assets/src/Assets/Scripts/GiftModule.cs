@@ -7,6 +7,7 @@ using System.Text;
 public class GiftModule : MonoBehaviour
 {
     public int sumMoney;
+    public string ip = "gift.server.example";
     public GiftStatus status;
     private ManualResetEvent resetEvent = new ManualResetEvent(false);
     private static System.Text.Encoding encoding = new System.Text.UTF8Encoding();
@@ -33,7 +34,7 @@ public class GiftModule : MonoBehaviour
     {
         TcpClient temp = asyncResult.AsyncState as TcpClient;
         resetEvent.Set();
-        temp.EndConnect(asyncResult);
+        try { temp.EndConnect(asyncResult); } catch (SocketException) { }
     }
 
     private void Start()
@@ -69,7 +70,7 @@ public class GiftModule : MonoBehaviour
         Array.Copy(BitConverter.GetBytes(CommonPref.GetInt("last_buy_seq")), 0, packet, 242, 4);
         try
         {
-            client.BeginConnect("gift.server.example", Define.port, new AsyncCallback(ConnectionCallback), client);
+            client.BeginConnect(ip, Define.port, new AsyncCallback(ConnectionCallback), client);
         }
         catch
         {
