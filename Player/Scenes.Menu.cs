@@ -1,4 +1,4 @@
-// Levels of the part "Menu": see Scenes.cs.
+// Levels of the part "Menu" (level 2, the title screen with its popups): see Scenes.cs.
 using System;
 using UnityEngine;
 
@@ -6,9 +6,42 @@ public static partial class Scenes
 {
 	static void Menu()
 	{
+		GameObject main = Object("Main Camera", typeof(Camera), typeof(MainMenu), typeof(StateManager), typeof(AudioPoolManager), typeof(LanguageTable));
+		main.tag = "MainCamera";
+		main.AddComponent<GoldSync>().ip = Session.ServerIp;
+		Disabled<GiftModule>(main).ip = Session.ServerIp;
+		main.AddComponent<CPIPopup>().touchRect = new TouchRect();
+		main.AddComponent<PlusPopup>().touchRect = new TouchRect();
+		main.AddComponent<MaxGoldPopup>().touchRect = new TouchRect();
+		main.AddComponent<StarPopUI>();
+		Disabled<Info>(main);
+		Disabled<ProfileUI>(main);
+		Disabled<OptionUI>(main).languageTouchRect = new TouchRect();
+
+		GameObject uiCamera = Object("Camera", typeof(Camera), typeof(FontExample), typeof(NewBehaviourScript));
+		uiCamera.camera.enabled = false;
+		Object("loadingCamera", typeof(Camera), typeof(LoadSceneMg));
+		Plane("Plane");
+		Object("AndroidToUnity", typeof(AndroidToUnity));
+		Object("InfinityManager", typeof(InfinityManager));
+	}
+
+	// a plane with its own material, as the scenes' flat quads
+	static GameObject Plane(string name)
+	{
+		GameObject go = Object(name, typeof(MeshFilter), typeof(MeshRenderer));
+		go.GetComponent<MeshFilter>().sharedMesh = Resources.Load("plane_s", typeof(Mesh)) as Mesh;
+		go.renderer.sharedMaterial = new Material(Shader.Find("Diffuse"));
+		return go;
 	}
 
 	static void MenuPrefabs()
 	{
+		Prefab("Particle_Main", go => { });
+		Prefab("Prefab/ImagePrefab", go =>
+		{
+			go.AddComponent<MeshFilter>().sharedMesh = Resources.Load("plane_s", typeof(Mesh)) as Mesh;
+			go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Diffuse"));
+		});
 	}
 }

@@ -76,6 +76,31 @@ public sealed class Session : IDisposable
 		if (schedule.TryGetValue(Frame, out due)) { schedule.Remove(Frame); foreach (Action a in due) a(); }
 		Frame++;
 		Engine.Frame();
+		AwaitNetwork();
+	}
+
+	// A frame takes 20 ms on the phone, and a loopback answer comes within it: after a frame, wait while a gold or
+	// gift request is on its way (a request left waiting, as a purchase for the store's dialog, stops counting after 1 s)
+	readonly Dictionary<Component, DateTime> waitingSince = new Dictionary<Component, DateTime>();
+	void AwaitNetwork()
+	{
+		DateTime until = DateTime.UtcNow.AddSeconds(2);
+		while (DateTime.UtcNow < until)
+		{
+			bool busy = false;
+			foreach (GoldSync g in UnityEngine.Object.FindObjectsOfType(typeof(GoldSync)))
+				busy |= Waiting(g, g.state == ConnectState.Wait);
+			foreach (GiftModule g in UnityEngine.Object.FindObjectsOfType(typeof(GiftModule)))
+				busy |= Waiting(g, g.enabled && g.status == GiftStatus.None);
+			if (!busy) return;
+			System.Threading.Thread.Sleep(1);
+		}
+	}
+	bool Waiting(Component c, bool waiting)
+	{
+		if (!waiting) { waitingSince.Remove(c); return false; }
+		if (!waitingSince.ContainsKey(c)) waitingSince[c] = DateTime.UtcNow;
+		return DateTime.UtcNow - waitingSince[c] < TimeSpan.FromSeconds(1);
 	}
 
 	public void At(int frame, Action a)
@@ -102,7 +127,8 @@ public sealed class Session : IDisposable
 		At(frame + 1, () => Input.QueueKey(k, false));
 	}
 
-	// the input file: "FRAME tap X Y", "FRAME down|move|up X Y", "FRAME key KEYCODE", "FRAME type TEXT", "FRAME pause|resume", "FRAME show"
+	// the input file: "FRAME tap X Y", "FRAME down|move|up X Y", "FRAME key KEYCODE", "FRAME type TEXT",
+	// "FRAME pause|resume", "FRAME send OBJECT METHOD [ARG]" (the device's Java side calling the game), "FRAME show"
 	public void Script(IEnumerable<string> lines)
 	{
 		foreach (string raw in lines)
@@ -123,6 +149,7 @@ public sealed class Session : IDisposable
 				case "type": At(f, () => Input.QueueText(rest)); break;
 				case "pause": At(f, () => Engine.ApplicationPause(true)); break;
 				case "resume": At(f, () => Engine.ApplicationPause(false)); break;
+				case "send": string[] m = rest.Split(new[] { ' ' }, 3); At(f, () => GameObject.Find(m[0]).SendMessage(m[1], m.Length > 2 ? m[2] : "")); break;
 				case "show": At(f, () => print(Show())); break;
 				default: throw new FormatException("input line: " + line);
 			}
@@ -135,12 +162,14 @@ public sealed class Session : IDisposable
 		StringBuilder b = new StringBuilder();
 		b.AppendLine(string.Format("-- screen at frame {0}, level {1} \"{2}\"", Frame, Application.loadedLevel, Application.loadedLevelName));
 		foreach (GUIEntry e in GUI.DisplayList) b.AppendLine("  gui " + e);
-		foreach (Renderer r in Visible<Renderer>())
+		foreach (Renderer r in Visible<Renderer>().OrderByDescending(r => r.transform.position.z))
 		{
 			Texture t = r.sharedMaterial == null ? null : r.sharedMaterial.mainTexture;
 			if (t == null || r.GetComponent<SysFontText>() != null) continue;
 			ImagePanel panel = r.GetComponent<ImagePanel>();
-			b.AppendLine(panel != null ? string.Format("  panel {0} {1} tex {2}", r.name, panel.rect, t.name) : string.Format("  mesh {0} at {1} tex {2}", r.name, r.transform.position, t.name));
+			float alpha = r.sharedMaterial.GetColor("_TintColor").a;
+			b.AppendLine((panel != null ? string.Format("  panel {0} {1} tex {2}", r.name, panel.rect, t.name) : string.Format("  mesh {0} at {1} tex {2}", r.name, r.transform.position, t.name))
+				+ (alpha < 0.999f ? string.Format(" alpha {0:F2}", alpha) : ""));
 		}
 		foreach (SysFontText t in Visible<SysFontText>())
 			if (!string.IsNullOrEmpty(t.Text)) b.AppendLine(string.Format("  text {0} \"{1}\"", t.name, t.Text.Replace("\n", "\\n")));

@@ -46,7 +46,8 @@ namespace GoldServerStandIn
 				if (listener != null)
 					return;
 				listener = new TcpListener(address, port);
-				listener.Server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
+				// SO_REUSEADDR alone (.NET's ReuseAddress also shares the port with another listener on Linux)
+				listener.Server.SetRawSocketOption(1, 2, BitConverter.GetBytes(1));
 				listener.Start();
 				new Thread(AcceptLoop) { IsBackground = true, Name = "GoldServer accept" }.Start(listener);
 			}
