@@ -130,7 +130,7 @@ namespace UnityEngine
 			RunStarts();
 			foreach (MonoBehaviour b in LiveBehaviours()) if (IsRunning(b)) Call(b, "LateUpdate");
 			GUI.BeginFrame();
-			foreach (MonoBehaviour b in LiveBehaviours()) if (IsRunning(b)) Call(b, "OnGUI");
+			foreach (MonoBehaviour b in LiveBehaviours()) if (IsRunning(b) && FindMethod(b.GetType(), "OnGUI", 0) != null) { GUI.BeginScript(); Call(b, "OnGUI"); }
 			GUI.EndFrame();
 			StepCoroutines(c => c.waitingOn is WaitForEndOfFrame);
 			foreach (var d in destroyQueue.Where(d => d.Value <= gameTime + 1e-6f).ToList())

@@ -137,6 +137,16 @@ namespace UnityEngine
 			Event.current = e;
 		}
 		internal static void EndFrame() { DisplayList = building; }
+		// each script's OnGUI starts from the default GUI state, as Unity saves and restores it around the call
+		internal static void BeginScript()
+		{
+			color = backgroundColor = contentColor = Color.white;
+			matrix = Matrix4x4.identity;
+			enabled = true;
+			depth = 0;
+			skinField = null;
+			groups.Clear(); offset = Vector2.zero;
+		}
 		static Vector2 screenPoint;
 		static bool clickEnded;
 
