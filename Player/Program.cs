@@ -1,7 +1,7 @@
 // The host: starts the game as the device would and plays it in a console. Options:
 //   --level N|name   start level (default 0, the publisher splash)   --frames N   frames to run (0.02 s each; default 600)
 //   --input FILE     scripted touches and keys                       --screen WxH (default 480x320)
-//   --data DIR       the device's data folder                        --add CLASS  put a GameObject with that script in the level
+//   --data DIR       the device's data folder                        --add CLASS[+CLASS]  a GameObject with those scripts in the level
 //   --log            print the game's Debug.Log
 using System;
 using System.Collections.Generic;

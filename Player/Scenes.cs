@@ -21,6 +21,7 @@ public static partial class Scenes
 		Level(11, "cpiview", CPIView);
 		Level(12, "credit", Credit);
 		Level(13, "score", Score);
+		Level(14, "empty", Empty);
 
 		Prefab("soundObject", go => go.AddComponent<AudioSource>());
 		MenuPrefabs();

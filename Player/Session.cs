@@ -31,6 +31,7 @@ public sealed class Session : IDisposable
 		Directory.CreateDirectory(dataDir);
 		Application.persistentDataPath = Path.GetFullPath(dataDir);
 		Environment.SetEnvironmentVariable("HOME", Application.persistentDataPath); // the device's personal folder (ScorePref)
+		Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Application.persistentDataPath); // what .NET on Linux answers for it
 		Screen.width = width;
 		Screen.height = height;
 		Engine.LogEnabled = log;
@@ -46,12 +47,17 @@ public sealed class Session : IDisposable
 
 	public void Dispose() { Server.Dispose(); }
 
-	// Level 0 is the publisher splash; any other level starts as the game does: level 0's Awake, then that level
+	// Level 0 is the publisher splash; any other level starts as the game does: level 0's Awake, then that level.
+	// Each add is a GameObject named by its first class, with the classes of "A+B" on it in that order.
 	public void Start(int level = 0, IEnumerable<string> add = null)
 	{
 		Engine.LoadNow(0);
 		if (level != 0) Engine.LoadNow(level);
-		foreach (string cls in add ?? new string[0]) new GameObject(cls).AddComponent(cls);
+		foreach (string classes in add ?? new string[0])
+		{
+			GameObject go = new GameObject(classes.Split('+')[0]);
+			foreach (string cls in classes.Split('+')) go.AddComponent(cls);
+		}
 	}
 
 	public void Run(int frames)
