@@ -1,6 +1,7 @@
 // Stand-in of Unity 4's Resources: a text file under any Resources folder of the game's trees (any extension) is a
 // TextAsset; a prefab comes from the host's registry; art (Texture2D, AudioClip, Mesh, Material, Font) that no file
-// provides is a blank placeholder named by its path. Paths are case-insensitive, as in Unity. A missing TextAsset is null.
+// provides is a blank placeholder named by its path, except in a folder that ships art files (empty .png files): there only
+// those exist, as a comic's pages do. Paths are case-insensitive, as in Unity. A missing TextAsset is null.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,6 +16,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, GameObject> prefabs = new Dictionary<string, GameObject>();
 		static readonly Dictionary<string, Object> cache = new Dictionary<string, Object>();
 		static Dictionary<string, string> files;
+		static HashSet<string> artFolders;
 
 		internal static void Reset() { prefabs.Clear(); cache.Clear(); files = null; }
 
@@ -27,6 +29,7 @@ namespace UnityEngine
 		{
 			if (files != null) return files;
 			files = new Dictionary<string, string>();
+			artFolders = new HashSet<string>();
 			foreach (string folder in Folders.Where(Directory.Exists))
 				foreach (string f in Directory.GetFiles(folder, "*", SearchOption.AllDirectories))
 				{
@@ -35,6 +38,7 @@ namespace UnityEngine
 					string dir = Path.GetDirectoryName(rel);
 					string key = Key((string.IsNullOrEmpty(dir) ? "" : dir + "/") + Path.GetFileNameWithoutExtension(rel));
 					if (!files.ContainsKey(key)) files[key] = f;
+					if (IsImage(f)) artFolders.Add(Key(dir ?? ""));
 				}
 			return files;
 		}
@@ -59,7 +63,7 @@ namespace UnityEngine
 			if (type == typeof(TextAsset) || (isText && type.IsAssignableFrom(typeof(TextAsset))))
 				return isText ? Cached(key + "#text", () => new TextAsset(Path.GetFileNameWithoutExtension(file), File.ReadAllBytes(file))) : null;
 			if (type == typeof(Object) || type == typeof(Texture) || type == typeof(Texture2D))
-				return Cached(key + "#tex", () => new Texture2D(64, 64) { name = path });
+				return file == null && artFolders.Contains(Key(Path.GetDirectoryName(key) ?? "")) ? null : Cached(key + "#tex", () => new Texture2D(64, 64) { name = path });
 			if (type == typeof(AudioClip)) return Cached(key + "#clip", () => new AudioClip { name = Path.GetFileName(path) });
 			if (type == typeof(Mesh)) return Cached(key + "#mesh", () => Mesh.Placeholder(Path.GetFileName(path)));
 			if (type == typeof(Material)) return Cached(key + "#mat", () => new Material(Shader.Find("Diffuse")) { name = Path.GetFileName(path) });
