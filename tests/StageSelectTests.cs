@@ -142,4 +142,93 @@ public class StageSelectTests
 			Assert.Equal(999999, CommonPref.GetInt("gold"));
 		}
 	}
+
+	[Fact]
+	public void InfoPopupPagesTheManualAndPreviewsASkillAndTheOptionsOpen()
+	{
+		using (Session s = NewGame(1))
+		{
+			StageMenu menu = Ready(s);
+			InformationUIManager info = menu.informationUIManager;
+			s.Tap(420, 300);
+			s.Run(10);
+			Assert.True(info.informationUI.enabled);
+			Assert.Equal("Skill List", info.informationUI.skillList.mySysFontText.Text);
+
+			s.Tap(240, 107);
+			s.Run(10);
+			Assert.Equal(InfoUIType.Manual, info.infoUIType);
+			s.Tap(406, 222);
+			s.Run(10);
+			Assert.Equal(1, info.manualUI.page);
+			Assert.True(info.manualUI.commentList[2].isRenderered);
+			Assert.Equal("Touch the right pad twice to dash right.", info.manualUI.commentList[2].mySysFontText.Text);
+			s.Tap(414, 54);
+			s.Run(10);
+			Assert.Equal(InfoUIType.Info, info.infoUIType);
+
+			s.Tap(240, 152);
+			s.Run(10);
+			Assert.Equal(InfoUIType.Skill, info.infoUIType);
+			Assert.Equal("Skill Level.1", info.skillListUI.skillLevel.mySysFontText.Text);
+			s.Tap(290, 107);
+			s.Run(40);
+			Assert.Equal(0, info.skillListUI.selectSkillIndex);
+			Assert.Equal(3, info.skillListUI.tutorialPlayer.animationComboArray.Length);
+			Assert.Equal("player/hitman/skill/hitman_sprite1_1", GameObject.Find("HitmanPanel/Rotation/base/Plane").renderer.material.mainTexture.name);
+			s.Tap(449, 24);
+			s.Run(10);
+			s.Tap(414, 54);
+			s.Run(10);
+			Assert.Equal(InfoUIType.None, info.infoUIType);
+			Assert.False(info.informationUI.enabled);
+
+			s.Tap(375, 302);
+			s.Run(10);
+			Assert.True(menu.optionUI.enabled);
+			s.Tap(414, 54);
+			s.Run(10);
+			Assert.False(menu.optionUI.enabled);
+			Assert.Equal("stageselect", Application.loadedLevelName);
+		}
+	}
+
+	[Fact]
+	public void StoreRemembersTheAreaAndHomeGoesToTheMenu()
+	{
+		using (Session s = NewGame(1))
+		{
+			Ready(s);
+			s.Tap(455, 174);
+			s.Run(40);
+			s.Tap(325, 302);
+			Assert.True(s.RunUntil(() => Application.loadedLevelName == "stores", 200));
+			Assert.Equal(2, BinaryPref.GetInt("Store_Before_ShowStage"));
+		}
+		using (Session s = NewGame(1))
+		{
+			Ready(s);
+			s.Tap(465, 300);
+			Assert.True(s.RunUntil(() => Application.loadedLevelName == "menu", 200));
+		}
+	}
+
+	[Fact]
+	public void DebugStageSelectStartsTheChosenStage()
+	{
+		using (Session s = NewGame(1))
+		{
+			StageMenu menu = Ready(s);
+			s.Tap(440, 40);
+			s.Run(5);
+			Assert.True(menu.TestMod);
+			s.Tap(440, 280);
+			s.Run(5);
+			s.Tap(80, 200);
+			Assert.True(s.RunUntil(() => Application.loadedLevelName == "game", 20));
+			Assert.Equal(17, BinaryPref.GetInt("NowStage"));
+			Assert.Equal(0, BinaryPref.GetInt("ChallengeMod"));
+			Assert.Empty(s.Server.Requests);
+		}
+	}
 }

@@ -1,6 +1,6 @@
 // Stand-in of Unity 4's immediate-mode GUI: each GUI call of the frame's OnGUI pass is recorded in a display list
 // (kind, screen rect, text or texture name, colour alpha); GUI.Button answers true when this frame's touch or click
-// ends inside its rect. Styles, skins, contents and GUI.matrix are plain data (the matrix applies to hit tests).
+// ends inside its rect and began inside it on a frame that drew it (Unity's hot control). Styles, skins, contents and GUI.matrix are plain data (the matrix applies to hit tests).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -118,7 +118,7 @@ namespace UnityEngine
 
 		static GUI() { DisplayList = new List<GUIEntry>(); }
 
-		internal static void Reset() { DisplayList = new List<GUIEntry>(); building = new List<GUIEntry>(); skinField = null; }
+		internal static void Reset() { DisplayList = new List<GUIEntry>(); building = new List<GUIEntry>(); skinField = null; pressed.Clear(); }
 
 		internal static void BeginFrame()
 		{
@@ -134,11 +134,15 @@ namespace UnityEngine
 			else if (Input.KeysUp.Any()) { e.type = EventType.KeyUp; e.keyCode = Input.KeysUp.First(); }
 			screenPoint = e.mousePosition;
 			clickEnded = e.type == EventType.MouseUp;
+			pressing = e.type == EventType.MouseDown;
+			if (pressing) pressed.Clear();
 			Event.current = e;
 		}
 		internal static void EndFrame() { DisplayList = building; }
 		static Vector2 screenPoint;
-		static bool clickEnded;
+		static bool clickEnded, pressing;
+		// the buttons (screen rects) the press began on: only they can be clicked when it ends
+		static readonly List<Rect> pressed = new List<Rect>();
 
 		// the rect as it lands on the screen: group offsets, then the matrix
 		static Rect ToScreen(Rect r)
@@ -151,7 +155,12 @@ namespace UnityEngine
 		{
 			building.Add(new GUIEntry { Kind = kind, Rect = ToScreen(r), Text = text, Texture = tex == null ? null : tex.name, Alpha = color.a });
 		}
-		static bool Clicked(Rect r) { return enabled && clickEnded && ToScreen(r).Contains(screenPoint); }
+		static bool Clicked(Rect r)
+		{
+			Rect sr = ToScreen(r);
+			if (pressing && enabled && sr.Contains(screenPoint)) pressed.Add(sr);
+			return enabled && clickEnded && sr.Contains(screenPoint) && pressed.Contains(sr);
+		}
 
 		public static void DrawTexture(Rect r, Texture t) { Record("texture", r, null, t); }
 		public static void DrawTexture(Rect r, Texture t, ScaleMode m) { Record("texture", r, null, t); }
