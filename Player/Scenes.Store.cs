@@ -4,15 +4,48 @@ using UnityEngine;
 
 public static partial class Scenes
 {
+	// level 6 "stores": the loading camera, the shop on the main camera (StoreView and its helpers in script order;
+	// StoreView brings FontExample and AudioPoolManager in first, as its RequireComponent does), the device's listener
+	// and the hitman preview camera. LoadSceneMg runs before StoreView: StoreView ends its loading in the step after
+	// LoadSceneMg's last loading step, while the destroyed loading camera still compares non-null (StoreView.cs:2537)
 	static void Store()
 	{
+		Object("loadingCamera", typeof(Camera), typeof(LoadSceneMg));
+		GameObject main = Object("Main Camera", typeof(Camera), typeof(StoreView), typeof(LanguageTable), typeof(GoldSync),
+			typeof(CPIPopup), typeof(MaxGoldPopup), typeof(StarPopUI));
+		main.tag = "MainCamera";
+		Disabled<SkillListInStore>(main).languageTouchRect = new TouchRect();	// LoadUI switches it on and off itself
+		main.AddComponent<StoreBackListener>();
+		main.AddComponent<StoreLocale>();
+		StoreView store = main.GetComponent<StoreView>();
+		store.storeConfig = Resources.Load("store/storeConfig", typeof(TextAsset)) as TextAsset;
+		store.registeredTypes = Resources.Load("store/registeredTypes", typeof(TextAsset)) as TextAsset;
+		main.GetComponent<GoldSync>().ip = Session.ServerIp;
+		main.GetComponent<CPIPopup>().touchRect = new TouchRect();
+		main.GetComponent<MaxGoldPopup>().touchRect = new TouchRect();
+
+		Object("AndroidToUnity", typeof(AndroidToUnity));
+		Object("Camera", typeof(Camera));
 	}
 
+	// level 11: the offerwall is the device's own screen; the scene waits for the device to hand the game back
 	static void CPIView()
 	{
+		Object("AndroidToUnity", typeof(AndroidToUnity));
+		Object("CPIView", typeof(Camera), typeof(CPIView));
 	}
 
 	static void StorePrefabs()
 	{
+		// the hitman the skill tab previews combos on (Combo finds its parts by these paths)
+		Prefab("store/HitmanPanel", go =>
+		{
+			GameObject bas = Child(Child(go, "Rotation"), "base");
+			Child(bas, "Plane", typeof(MeshFilter), typeof(MeshRenderer));
+			Child(Child(bas, "gun1_mover"), "gun1", typeof(MeshFilter), typeof(MeshRenderer));
+			Child(Child(bas, "gun2_mover"), "gun2", typeof(MeshFilter), typeof(MeshRenderer));
+		});
+		// the frame behind the preview; TwoDimenssion fits the "Camera" viewport to it
+		Prefab("store/MenuBackground", go => Child(go, "Plane", typeof(MeshFilter), typeof(MeshRenderer), typeof(TwoDimenssion)));
 	}
 }

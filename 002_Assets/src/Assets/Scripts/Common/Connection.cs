@@ -20,14 +20,13 @@ public enum ConnectState
 	FAIL = NoRcv,
 	RETURN_OK = Success, COMPLETE = Success, SUCCESS = Success, OK = Success,
 	CASH_INCREASEORDECREASE_COMPLETE = SuccessCPI,
-	RETURN_ERROR = Error, NONETWORK = Error, Stream_Error = Error,
+	// MaxGoldCheck: StoreView's popup for a failed entry gold check (SendGetMaxGold sets Error; closing it leaves the store)
+	RETURN_ERROR = Error, NONETWORK = Error, Stream_Error = Error, MaxGoldCheck = Error,
 	ERROR = ErrorItem, Connect_Error = ErrorItem,
 	MAXGOLD_SHOW_REQ = ErrorGold, MAXGOLD = ErrorGold, MaxGoldError = ErrorGold, ENDING = ErrorGold,
 	CASH_INCREASEORDECREASE_ERROR = ErrorCPI,
 	// set by MainMenu itself while the Plus popup shows
-	PLUS_PROECESS,
-	// read by StoreView; nothing sets it
-	MaxGoldCheck
+	PLUS_PROECESS
 }
 
 public enum StoreStatus { None, Success, NoMoney, MaxLevel, RankError,
