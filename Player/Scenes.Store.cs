@@ -14,7 +14,7 @@ public static partial class Scenes
 		GameObject main = Object("Main Camera", typeof(Camera), typeof(StoreView), typeof(LanguageTable), typeof(GoldSync),
 			typeof(CPIPopup), typeof(MaxGoldPopup), typeof(StarPopUI));
 		main.tag = "MainCamera";
-		Disabled<SkillListInStore>(main).languageTouchRect = new TouchRect();	// LoadUI switches it on and off itself
+		Disabled<SkillListInStore>(main).languageTouchRect = new TouchRect();	// off: its OnGUI has no guard; the skill tab switches it on
 		main.AddComponent<StoreBackListener>();
 		main.AddComponent<StoreLocale>();
 		StoreView store = main.GetComponent<StoreView>();

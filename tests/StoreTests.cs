@@ -161,6 +161,7 @@ public class StoreTests
 			GameObject.Find("AndroidToUnity").SendMessage("onGetGift", "100");
 			Assert.True(Until(s, () => cpi.cpiState == CPIState.ActivePop));
 			Assert.Equal("You received 100 gold!", Text("cpiPopText"));
+			Assert.True(Until(s, () => View().goldSync.state == ConnectState.Success));	// the gold check behind the popup
 			s.Tap(371, 119);
 			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.End, 10));
 			Assert.Equal(200, s.Server.GetGold(Device.UniqueId));
