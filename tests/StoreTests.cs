@@ -31,9 +31,9 @@ public class StoreTests
 		BinaryPref.Flush();
 		Application.LoadLevel(6);
 		s.Run(2);
-		GoldSync sync = View().goldSync;
+		GoldSync sync = View().goldSync;	// its answer comes on a thread: the device's 3.6 s of loading take the host a few ms
 		SpinWait.SpinUntil(() => sync.state != ConnectState.Idle && sync.state != ConnectState.Wait, 5000);
-		Assert.True(s.RunUntil(() => !View().isLoading, 400));
+		if (!s.RunUntil(() => !View().isLoading, 400)) { s.Dispose(); Assert.Fail("the store did not load"); }
 		s.Run(60);
 		return s;
 	}
