@@ -138,7 +138,7 @@ public class StoreTests
 			Assert.Equal(1000, CommonPref.GetInt("gold"));
 			Assert.Equal(InAppPurchaseStatus.CONNECTED, View().IAPStatus);
 
-			View().goldSync.SendBuyItemAndroidResult(1, 0, 0);
+			GameObject.Find("AndroidToUnity").SendMessage("OnPurchasesComplete", "sdaf_1000gold");
 			Assert.True(Until(s, () => View().IAPStatus == InAppPurchaseStatus.NONE));
 			Assert.Equal(2000, s.Server.GetGold(Device.UniqueId));
 			Assert.Equal(2000, CommonPref.GetInt("gold"));

@@ -44,6 +44,18 @@ public class AndroidToUnity : MonoBehaviour {
         errorMsg = arg;
     }
 
+    // the purchase dialog's answers (the publisher's callback names, as RalratiaiOSListener has them), handed on to
+    // the gold server as the buy result, which nothing else sends
+    void OnPurchasesComplete(string strItemID)
+    {
+        (FindObjectOfType(typeof(GoldSync)) as GoldSync).SendBuyItemAndroidResult(1, 0, 0);
+    }
+
+    void OnPurchasesError(string strError)
+    {
+        (FindObjectOfType(typeof(GoldSync)) as GoldSync).SendBuyItemAndroidResult(0, int.Parse(strError), 0);
+    }
+
     void RalratiaLiveOnEvent(string arg)
     {
         Debug.Log("RalratiaLiveOnEvent arg : \"" + arg);
