@@ -223,7 +223,7 @@ public class stageControl : MonoBehaviour
 		else if( nEnemyLevel > 5 )	nLevel = 10;			
 		else						nLevel = 5;
 		
-		XmlTextReader xmlReader	= (XmlTextReader)XmlReader.Create( GetReader( "enemy/mondata/infoEnemy_" + nLevel ));		
+		XmlTextReader xmlReader	= new XmlTextReader( GetReader( "enemy/mondata/infoEnemy_" + nLevel ));		
 		var data = new EnemyData();
 		string[] s_NormalString_Abiliy      = null;
 		bool isSkip = false;

@@ -107,7 +107,7 @@ using System.Collections;
 					{
 						super_first_touch = itouch.position;
 						//왼쪽 버튼
-						if(arrow_down == false && itouch.position.y >= MoveKey.y && itouch.position.x >= MoveKey.x)
+						if(arrow_down == false && itouch.position.y <= MoveKey.y && itouch.position.x <= MoveKey.x)
 						{
 							arrow_down = true;
 							arrow_id = itouch.fingerId;
@@ -115,7 +115,7 @@ using System.Collections;
 						
 							print(1);
 						
-							if(itouch.position.x >= MoveKey.z)
+							if(itouch.position.x <= MoveKey.z)
 							{
 								print(2);
 								press_left = true;
@@ -173,7 +173,7 @@ using System.Collections;
 							
 						}
 						//오른쪽버튼
-						if(attack_down == false && itouch.position.y >= AttackKey.y && itouch.position.x <= AttackKey.x)
+						if(attack_down == false && itouch.position.y <= AttackKey.y && itouch.position.x >= AttackKey.x)
 						{
 							attack_down = true;
 							attack_id = itouch.fingerId;
@@ -285,9 +285,9 @@ using System.Collections;
 						
 						if(arrow_down == true && arrow_id == itouch.fingerId)
 						{
-							if(itouch.position.y >= MoveKey.y && itouch.position.x >= MoveKey.x)
+							if(itouch.position.y <= MoveKey.y && itouch.position.x <= MoveKey.x)
 							{
-								if(itouch.position.x >= MoveKey.z)
+								if(itouch.position.x <= MoveKey.z)
 								{
 									press_left = true;
 									press_right = false;
