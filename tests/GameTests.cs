@@ -1,0 +1,154 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+using Xunit.Abstractions;
+
+public class GameTests
+{
+	readonly ITestOutputHelper output;
+	public GameTests(ITestOutputHelper output) { this.output = output; }
+
+	// a save slot as ProfileUI.NewGame writes it, at this stage; then the stage select's LoadLevel(5)
+	static Session Stage(int stage, Action seed = null, int width = 480, int height = 320)
+	{
+		Session s = new Session(Host.NewDevice(), width, height);
+		s.Start(0);
+		BinaryPref.Load(0);
+		BinaryPref.SetFloat("sp_total", 100);
+		BinaryPref.SetFloat("hp_now", 50);
+		BinaryPref.SetFloat("hp_basic", 50);
+		BinaryPref.SetFloat("hp_total", 50);
+		BinaryPref.SetFloat("remote_attack", 30);
+		BinaryPref.SetFloat("closed_attack", 80);
+		BinaryPref.SetFloat("closed_defense", 4);
+		BinaryPref.SetFloat("critical", 1.1f);
+		BinaryPref.SetFloat("shotgun_cooldown", 1.5f);
+		BinaryPref.SetFloat("shotgun_attack", 30);
+		BinaryPref.SetFloat("shotgun_blowup", 30);
+		BinaryPref.SetFloat("machinegun_cooldown", 1.5f);
+		BinaryPref.SetFloat("machinegun_attack", 3);
+		BinaryPref.SetFloat("machinegun_sturn", 3);
+		BinaryPref.SetFloat("nansa_sturn_rate", 10);
+		BinaryPref.SetFloat("nansa_sturn_time", 1);
+		BinaryPref.SetFloat("evasion_cooldown", 1.5f);
+		foreach (string k in new[] { "machinegun_attack_level", "machinegun_cooldown_level", "shotgun_attack_level", "shotgun_cooldown_level", "nanmu_level", "nansa_level", "combo_level", "current_level" })
+			BinaryPref.SetInt(k, 1);
+		for (int a = 1; a <= 120; a++) BinaryPref.SetInt("Rank_s" + a, 5);
+		BinaryPref.SetInt("ChallengeMod", 0);
+		BinaryPref.SetInt("NowStage", stage);
+		BinaryPref.SetString("UUID", RalratiaBinding.getDeviceUUID());
+		BinaryPref.SetString("Slot", "0");
+		if (seed != null) seed();
+		BinaryPref.Flush();
+		Application.LoadLevel(5);
+		s.Run(1);
+		return s;
+	}
+
+	static s1_gui Gui { get { return GameObject.Find("stage").GetComponent<s1_gui>(); } }
+	static player_base Hitman { get { return GameObject.FindWithTag("Player").GetComponent<player_base>(); } }
+
+	// the cut-in and walk-in over; on stage 1 the seven tutorial tips tapped through
+	static void Fight(Session s)
+	{
+		s1_gui g = Gui;
+		if (BinaryPref.GetInt("NowStage") == 1)
+		{
+			Assert.True(s.RunUntil(() => g.bIsShowTooltip, 400));
+			for (int i = 0; i < 7; i++) s.TapAt(s.Frame + 2 * i, 240, 160);
+			s.Run(16);
+		}
+		Assert.True(s.RunUntil(() => !g.bWayPoint_Event && Hitman.game_ready == 1 && !g.bIsShowTooltip, 400));
+		s.Run(2);
+	}
+
+	// a tap on an 800x480 screen, in that screen's GUI pixels
+	static void Tap800(Session s, float x, float y) { s.Tap(x * 0.6f, y / 1.5f); }
+
+	// the timer runs on the device's clock (DateTime.Now seconds), as the game's FixedUpdate reads it
+	static bool WaitClock(Session s, Func<bool> done) { return s.RunUntil(() => { System.Threading.Thread.Sleep(15); return done(); }, 200); }
+
+	[Fact]
+	public void StageStartsWithWalkInCutInTimerHudAndEnemyPool()
+	{
+		using (Session s = Stage(2))
+		{
+			s1_gui g = Gui;
+			player_base p = Hitman;
+			Assert.True(s.RunUntil(() => g.bWayPoint_Event && p.transform.position.x < -8, 5));	// the cut-in; the hitman off-screen
+			Assert.True(s.RunUntil(() => p.game_ready == 1, 200));
+			Assert.True(p.transform.position.x > -7.5f);
+			Fight(s);
+			string screen = s.Show();
+			Assert.Contains("tex stage/image/st1_1", screen);
+			Assert.Contains("tex gui/stage/icon_new_hp", screen);
+			Assert.Contains("tex stage/image/stageLabel", screen);
+			Assert.Equal(10, p.enemy_all.Count(e => e != null));
+			Assert.Equal(2, g.nGame_MinTime);
+			Assert.True(WaitClock(s, () => g.nGame_MinTime == 1 && g.nGame_SecTime == 59));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void PadTapsAndKeysMoveTheHitmanAndPlayItsAttacks()
+	{
+		using (Session s = Stage(2, null, 800, 480))
+		{
+			player_base p = Hitman;
+			Fight(s);
+			float x = p.transform.position.x;
+			s.Down(s.Frame, 188 * 0.6f, 396 / 1.5f);	// right arrow held
+			s.Run(15);
+			s.Up(s.Frame, 188 * 0.6f, 396 / 1.5f);
+			Assert.True(p.transform.position.x > x + 0.4f);
+			Assert.True(s.RunUntil(() => p.nowaction == "idle", 50));
+			Tap800(s, 656, 328);	// gun
+			Assert.True(s.RunUntil(() => p.nowaction == "shot", 5));
+			Assert.True(s.RunUntil(() => p.nowaction == "idle", 50));
+			Tap800(s, 626, 411);	// punch
+			Assert.True(s.RunUntil(() => p.nowaction == "kick", 5));
+			Assert.True(s.RunUntil(() => p.nowaction == "idle", 50));
+			Tap800(s, 754, 328);	// shotgun: its cooldown starts
+			Assert.True(s.RunUntil(() => p.nowaction == "shotgun_Skill", 5));
+			Assert.False(p.bCanSpWeapon[0]);
+			Assert.True(s.RunUntil(() => p.nowaction == "idle", 80));
+			p.com_play = true;	// keyboard: Fire4 (J) fires the machine gun
+			s.Key(KeyCode.J);
+			Assert.True(s.RunUntil(() => p.nowaction == "mgun_skill", 5));
+			Assert.False(p.bCanSpWeapon[1]);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	void Trace(Session s, int frames, int every)
+	{
+		for (int f = 0; f < frames; f += every)
+		{
+			s.Run(every);
+			if (GameObject.FindWithTag("Player") == null) return;
+			player_base p = GameObject.FindWithTag("Player").GetComponent<player_base>();
+			s1_gui g = GameObject.Find("stage").GetComponent<s1_gui>();
+			string en = string.Join(" ", p.enemy_all_base.Where(e => e != null && e.bCreate_me).Select(e => string.Format("[{0} {1} hp{2:F0} x{3:F1} y{4:F1} {5}]", e.id_Name, e.nowaction, e.fVital, e.transform.position.x, e.transform.position.y, e.dead)));
+			stageControl sc = GameObject.Find("stage").GetComponent<stageControl>();
+			output.WriteLine(string.Format("  stage MyTime{0} targets{1} e0 {2} {3} dead{4} create{5} boss{6} x{7:F1} y{8:F1} bIsEnemySpawn{9} GameTime{10}", sc.MyTime, sc.count_Target_num, p.enemy_all_base[0] == null ? "-" : p.enemy_all_base[0].id_Name, p.enemy_all_base[0] == null ? "-" : p.enemy_all_base[0].nowaction, p.enemy_all_base[0] != null && p.enemy_all_base[0].dead, p.enemy_all_base[0] != null && p.enemy_all_base[0].bCreate_me, p.enemy_all_base[0] != null && p.enemy_all_base[0].meBoss, p.enemy_all[0] == null ? 0 : p.enemy_all[0].position.x, p.enemy_all[0] == null ? 0 : p.enemy_all[0].position.y, g.bIsEnemySpawn, g.GameTimeCheck));
+			output.WriteLine(string.Format("f{0} t{1:F1} x{2:F2} {3} busy{4} ready{5} MyTime{6} hp{7:F0} tip{8} way{9} money{10} {11}", s.Frame, Time.timeSinceLevelLoad, p.transform.position.x, p.nowaction, p.busy, p.game_ready, p.MyTime, g.hp_now, g.bIsShowTooltip, g.bWayPoint_Event, g.nMoney_Total, en));
+		}
+	}
+
+	[Fact]
+	public void Scratch()
+	{
+		using (Session s = Stage(1, () => BinaryPref.SetInt("AutoMod", 1)))
+		{
+			s1_gui g = GameObject.Find("stage").GetComponent<s1_gui>();
+			s.RunUntil(() => g.bIsShowTooltip, 400);
+			for (int i = 0; i < 7; i++) s.TapAt(s.Frame + 2 * i, 240, 160);
+			for (int i = 0; i < 40 && Application.loadedLevel == 5; i++) Trace(s, 50, 50);
+			output.WriteLine(s.Show());
+			output.WriteLine(string.Join(",", s.Loads) + " gold " + CommonPref.GetInt("gold") + " server " + s.Server.GetGold(Device.UniqueId) + " rank " + BinaryPref.GetInt("Rank_s1") + " now " + BinaryPref.GetInt("NowStage"));
+			foreach (string e in Engine.Errors.Distinct()) output.WriteLine("ERR " + e);
+		}
+	}
+}
