@@ -122,6 +122,195 @@ public class GameTests
 		}
 	}
 
+	[Fact]
+	public void TutorialTipsAdvanceOnStageOneAndTheEnemyTipOnStageNine()
+	{
+		using (Session s = Stage(1))
+		{
+			s1_gui g = Gui;
+			Assert.True(s.RunUntil(() => g.bIsShowTooltip, 400));
+			s.Run(1);
+			Assert.Contains("text Comment0 \"Move in to the direction of the arrow.\"", s.Show());
+			for (int i = 0; i < 7; i++) { s.Tap(240, 160); s.Run(2); }
+			s.Run(2);
+			Assert.False(g.bIsShowTooltip);
+			Assert.Null(GameObject.Find("Game_ToolTip"));
+			Assert.Equal(1, Hitman.MyTime);
+		}
+		using (Session s = Stage(9))
+		{
+			s1_gui g = Gui;
+			Assert.True(s.RunUntil(() => !g.bWayPoint_Event && Hitman.bIs_not_Input && g.bEnemyToolTip, 400));
+			s.Run(2);
+			Assert.Contains("\"WARNING\"", s.Show());
+			s.Tap(417, 245);
+			s.Run(2);
+			Assert.False(g.bEnemyToolTip);
+			Assert.False(Hitman.bIs_not_Input);
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void PauseByIconEscapeOrBackgroundResumesOrGoesHome()
+	{
+		using (Session s = Stage(2))
+		{
+			s1_gui g = Gui;
+			Fight(s);
+			s.Tap(465, 35);	// the pause icon
+			Assert.True(s.RunUntil(() => g.bShowPauseMenu, 3));
+			Assert.Equal(0, Hitman.MyTime);
+			s.Run(1);
+			Assert.True(g.Game_SubMenu.HomeIconRender.enabled);
+			s.Run(30);
+			s.Key(KeyCode.Escape);	// resume
+			Assert.True(s.RunUntil(() => !g.bShowPauseMenu, 60));
+			Assert.Equal(1, Hitman.MyTime);
+			s.Run(30);
+			s.Key(KeyCode.Escape);	// pause again
+			Assert.True(s.RunUntil(() => g.bShowPauseMenu, 3));
+			s.Run(30);
+			s.Tap(360, 240);	// resume
+			Assert.True(s.RunUntil(() => !g.bShowPauseMenu, 60));
+			s.Run(30);
+			Engine.ApplicationPause(true);	// the app goes to the background
+			Engine.ApplicationPause(false);
+			Assert.True(s.RunUntil(() => g.bShowPauseMenu, 3));
+			Assert.Equal(0, Hitman.MyTime);
+			s.Run(30);
+			s.Tap(120, 80);	// home
+			s.Run(3);
+			Assert.Contains("Return to the main menu", s.Show());
+			s.Tap(292, 192);	// yes
+			Assert.True(s.RunUntil(() => s.Loads.Contains("menu"), 200));
+		}
+	}
+
+	// holds the right arrow until the first boss is out
+	static void ReleaseBoss(Session s, float x, float y)
+	{
+		player_base p = Hitman;
+		s.Down(s.Frame, x, y);
+		Assert.True(s.RunUntil(() => p.enemy_all_base.Any(e => e.bCreate_me && e.meBoss), 100));
+		s.Up(s.Frame, x, y);
+		s.Run(2);
+	}
+
+	[Fact]
+	public void EnemiesSpawnBossesShowHpBarsSummonElitesAndHurtThePlayer()
+	{
+		using (Session s = Stage(2))
+		{
+			s1_gui g = Gui;
+			player_base p = Hitman;
+			Fight(s);
+			ReleaseBoss(s, 138, 282);
+			Assert.Equal(3000f, g.fTarget_TotalHp[0]);
+			Assert.True(s.RunUntil(() => p.enemy_all_base.Any(e => e.bCreate_me && e.id_Name == "zombie_n"), 200));
+			Assert.True(s.RunUntil(() => g.hp_now < 50, 300));
+			Assert.True(s.RunUntil(() => p.enemy_all_base.Any(e => e.bCreate_me && e.meElite), 600));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void HitsDamageEnemiesShowNumbersCountCombosAndPayOnAKill()
+	{
+		using (Session s = Stage(1))
+		{
+			player_base p = Hitman;
+			Fight(s);
+			ReleaseBoss(s, 138, 282);
+			enemy_base zombie = null;
+			Assert.True(s.RunUntil(() => (zombie = p.enemy_all_base.FirstOrDefault(e => e.bCreate_me && e.id_Name == "zombie_n" && e.awake && e.nowaction != "hurt_turn1")) != null, 200));
+			p.com_play = true;	// the keyboard: Fire1 (left Ctrl) fires the gun
+			for (int i = 0; i < 40 && !zombie.dead; i++) { s.Key(KeyCode.LeftControl); s.Run(6); }
+			Assert.True(zombie.dead);
+			Assert.True(p.hit_count[4] >= 2);
+			Assert.Contains(p.new_eff4_Damage, d => d.NumMat[0].mainTextureOffset.x == 0.2f);	// "225"
+			s.Run(2);
+			Assert.Contains("tex gui/Loading/image/SubStage_1", s.Show());	// money 10 on the HUD
+		}
+	}
+
+	[Fact]
+	public void StageClearRanksSavesSendsGoldAndNextOpensTheStore()
+	{
+		using (Session s = Stage(1, () => BinaryPref.SetInt("AutoMod", 1)))
+		{
+			Fight(s);
+			Assert.True(s.RunUntil(() => s.Loads.Contains("stores"), 1200));
+			Assert.Equal(0, BinaryPref.GetInt("Rank_s1"));	// S: no HP lost
+			Assert.Equal(2, BinaryPref.GetInt("NowStage"));
+			Assert.Equal(680, CommonPref.GetInt("gold"));	// 80 from the kills, 500 for S and its 20% bonus
+			Assert.Equal(680, s.Server.GetGold(Device.UniqueId));
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void StageClearByInputThenRetryReplaysInChallengeMode()
+	{
+		using (Session s = Stage(1, null, 800, 480))
+		{
+			s1_gui g = Gui;
+			Fight(s);
+			ReleaseBoss(s, 188 * 0.6f, 396 / 1.5f);
+			float[][] buttons = { new[] { 754f, 328f }, new[] { 724f, 411f }, new[] { 656f, 328f } };	// shotgun, machine gun, gun
+			stageControl stage = GameObject.Find("stage").GetComponent<stageControl>();
+			for (int i = 0; i < 300 && stage.count_Target_num > 0; i++) { Tap800(s, buttons[i % 3][0], buttons[i % 3][1]); s.Run(8); }
+			Assert.Equal(0, stage.count_Target_num);
+			Assert.True(s.RunUntil(() => { if (s.Frame % 10 == 0) Tap800(s, 50, 455); return s.Loads.Count(l => l == "game") == 2; }, 1500));
+			Assert.Equal(1, BinaryPref.GetInt("ChallengeMod"));
+			Assert.Equal(1, BinaryPref.GetInt("ChallengeStage"));
+			Assert.Equal(2, BinaryPref.GetInt("NowStage"));
+		}
+	}
+
+	[Fact]
+	public void GameOverByHpOrTimeShowsTheScreenAndRetryReloadsTheStage()
+	{
+		using (Session s = Stage(2))
+		{
+			s1_gui g = Gui;
+			Fight(s);
+			ReleaseBoss(s, 138, 282);
+			GameOver over = GameObject.Find("stage").GetComponent<GameOver>();
+			Assert.True(s.RunUntil(() => over.enabled, 3000));
+			s.Run(2);
+			Assert.Contains("\"GAME OVER\"", s.Show());
+			s.Tap(170, 210);	// retry
+			Assert.True(s.RunUntil(() => s.Loads.Count(l => l == "game") == 2, 5));
+			Assert.Equal(1, BinaryPref.GetInt("ReStartCheck"));
+		}
+		using (Session s = Stage(2))
+		{
+			s1_gui g = Gui;
+			Fight(s);
+			g.nGame_MinTime = 0;	// the clock at 0:00
+			g.nGame_SecTime = 0;
+			GameOver over = GameObject.Find("stage").GetComponent<GameOver>();
+			Assert.True(WaitClock(s, () => over.enabled));
+			s.Run(2);
+			Assert.Contains("\"GAME OVER\"", s.Show());
+		}
+	}
+
+	[Theory]
+	[InlineData(100, 1)]
+	[InlineData(89, 1)]
+	[InlineData(88, 2)]
+	[InlineData(73, 3)]
+	[InlineData(58, 4)]
+	[InlineData(48, 5)]
+	[InlineData(28, 6)]
+	[InlineData(0, 6)]
+	public void RankStepFollowsTheHpLeft(float hp, int rank)
+	{
+		Assert.Equal(rank, new GameObject("stage").AddComponent<RankMg>().Rank_Update(hp));
+	}
+
 	void Trace(Session s, int frames, int every)
 	{
 		for (int f = 0; f < frames; f += every)
