@@ -147,14 +147,14 @@ public sealed class Session : IDisposable
 		return b.ToString();
 	}
 
-	// shown: active, enabled, and not parked at z 1000 (how the game's panels hide)
+	// shown: active, enabled, and not parked at z 1000 or y 100000 (how the game's panels and pause popup hide)
 	static IEnumerable<T> Visible<T>() where T : Component
 	{
 		foreach (T c in UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>())
 		{
 			Renderer r = c.GetComponent<Renderer>();
 			Behaviour bh = c as Behaviour;
-			if ((r != null && !r.enabled) || (bh != null && !bh.enabled) || c.transform.position.z >= 999f) continue;
+			if ((r != null && !r.enabled) || (bh != null && !bh.enabled) || c.transform.position.z >= 999f || Math.Abs(c.transform.position.y) >= 99999f) continue;
 			yield return c;
 		}
 	}

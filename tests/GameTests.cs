@@ -2,13 +2,9 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using Xunit.Abstractions;
 
 public class GameTests
 {
-	readonly ITestOutputHelper output;
-	public GameTests(ITestOutputHelper output) { this.output = output; }
-
 	// a save slot as ProfileUI.NewGame writes it, at this stage; then the stage select's LoadLevel(5)
 	static Session Stage(int stage, Action seed = null, int width = 480, int height = 320)
 	{
@@ -250,6 +246,20 @@ public class GameTests
 	}
 
 	[Fact]
+	public void GoldTheServerCannotSaveEndsInItsPopupAndOkGoesToTheStageSelect()
+	{
+		using (Session s = Stage(1, () => BinaryPref.SetInt("AutoMod", 1)))
+		{
+			s.Server.Stop();
+			Fight(s);
+			Assert.True(s.RunUntil(() => s.Show().Contains("Can't save Gold"), 1200));
+			s.Tap(367, 124);	// OK
+			Assert.True(s.RunUntil(() => s.Loads.Contains("stageselect"), 300));
+			Assert.Equal(2, BinaryPref.GetInt("NowStage"));
+		}
+	}
+
+	[Fact]
 	public void StageClearByInputThenRetryReplaysInChallengeMode()
 	{
 		using (Session s = Stage(1, null, 800, 480))
@@ -265,6 +275,7 @@ public class GameTests
 			Assert.Equal(1, BinaryPref.GetInt("ChallengeMod"));
 			Assert.Equal(1, BinaryPref.GetInt("ChallengeStage"));
 			Assert.Equal(2, BinaryPref.GetInt("NowStage"));
+			Assert.Empty(Engine.Errors);
 		}
 	}
 
@@ -283,6 +294,7 @@ public class GameTests
 			s.Tap(170, 210);	// retry
 			Assert.True(s.RunUntil(() => s.Loads.Count(l => l == "game") == 2, 5));
 			Assert.Equal(1, BinaryPref.GetInt("ReStartCheck"));
+			Assert.Empty(Engine.Errors);
 		}
 		using (Session s = Stage(2))
 		{
@@ -294,6 +306,26 @@ public class GameTests
 			Assert.True(WaitClock(s, () => over.enabled));
 			s.Run(2);
 			Assert.Contains("\"GAME OVER\"", s.Show());
+			Assert.Empty(Engine.Errors);
+		}
+	}
+
+	[Fact]
+	public void ArmourTakesFromEachHitAndACriticalDoublesTheHitFirst()
+	{
+		using (Session s = Stage(2))
+		{
+			player_base p = Hitman;
+			Fight(s);
+			ReleaseBoss(s, 138, 282);
+			enemy_base boss = p.enemy_all_base.First(e => e.meBoss);
+			boss.fArmor = 25;
+			p.fCritacl = -1;	// never a critical
+			boss.hurt_enemy(225);
+			Assert.Equal(2800f, boss.fVital);
+			p.fCritacl = 100;	// always
+			boss.hurt_enemy(225);
+			Assert.Equal(2375f, boss.fVital);
 		}
 	}
 
@@ -309,35 +341,5 @@ public class GameTests
 	public void RankStepFollowsTheHpLeft(float hp, int rank)
 	{
 		Assert.Equal(rank, new GameObject("stage").AddComponent<RankMg>().Rank_Update(hp));
-	}
-
-	void Trace(Session s, int frames, int every)
-	{
-		for (int f = 0; f < frames; f += every)
-		{
-			s.Run(every);
-			if (GameObject.FindWithTag("Player") == null) return;
-			player_base p = GameObject.FindWithTag("Player").GetComponent<player_base>();
-			s1_gui g = GameObject.Find("stage").GetComponent<s1_gui>();
-			string en = string.Join(" ", p.enemy_all_base.Where(e => e != null && e.bCreate_me).Select(e => string.Format("[{0} {1} hp{2:F0} x{3:F1} y{4:F1} {5}]", e.id_Name, e.nowaction, e.fVital, e.transform.position.x, e.transform.position.y, e.dead)));
-			stageControl sc = GameObject.Find("stage").GetComponent<stageControl>();
-			output.WriteLine(string.Format("  stage MyTime{0} targets{1} e0 {2} {3} dead{4} create{5} boss{6} x{7:F1} y{8:F1} bIsEnemySpawn{9} GameTime{10}", sc.MyTime, sc.count_Target_num, p.enemy_all_base[0] == null ? "-" : p.enemy_all_base[0].id_Name, p.enemy_all_base[0] == null ? "-" : p.enemy_all_base[0].nowaction, p.enemy_all_base[0] != null && p.enemy_all_base[0].dead, p.enemy_all_base[0] != null && p.enemy_all_base[0].bCreate_me, p.enemy_all_base[0] != null && p.enemy_all_base[0].meBoss, p.enemy_all[0] == null ? 0 : p.enemy_all[0].position.x, p.enemy_all[0] == null ? 0 : p.enemy_all[0].position.y, g.bIsEnemySpawn, g.GameTimeCheck));
-			output.WriteLine(string.Format("f{0} t{1:F1} x{2:F2} {3} busy{4} ready{5} MyTime{6} hp{7:F0} tip{8} way{9} money{10} {11}", s.Frame, Time.timeSinceLevelLoad, p.transform.position.x, p.nowaction, p.busy, p.game_ready, p.MyTime, g.hp_now, g.bIsShowTooltip, g.bWayPoint_Event, g.nMoney_Total, en));
-		}
-	}
-
-	[Fact]
-	public void Scratch()
-	{
-		using (Session s = Stage(1, () => BinaryPref.SetInt("AutoMod", 1)))
-		{
-			s1_gui g = GameObject.Find("stage").GetComponent<s1_gui>();
-			s.RunUntil(() => g.bIsShowTooltip, 400);
-			for (int i = 0; i < 7; i++) s.TapAt(s.Frame + 2 * i, 240, 160);
-			for (int i = 0; i < 40 && Application.loadedLevel == 5; i++) Trace(s, 50, 50);
-			output.WriteLine(s.Show());
-			output.WriteLine(string.Join(",", s.Loads) + " gold " + CommonPref.GetInt("gold") + " server " + s.Server.GetGold(Device.UniqueId) + " rank " + BinaryPref.GetInt("Rank_s1") + " now " + BinaryPref.GetInt("NowStage"));
-			foreach (string e in Engine.Errors.Distinct()) output.WriteLine("ERR " + e);
-		}
 	}
 }
