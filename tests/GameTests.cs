@@ -90,23 +90,27 @@ public class GameTests
 	[Fact]
 	public void PadTapsAndKeysMoveTheHitmanAndPlayItsAttacks()
 	{
-		using (Session s = Stage(2, null, 800, 480))
+		using (Session s = Stage(2))
 		{
 			player_base p = Hitman;
 			Fight(s);
 			float x = p.transform.position.x;
-			s.Down(s.Frame, 188 * 0.6f, 396 / 1.5f);	// right arrow held
+			s.Down(s.Frame, 125, 264);	// right arrow held
 			s.Run(15);
-			s.Up(s.Frame, 188 * 0.6f, 396 / 1.5f);
+			s.Up(s.Frame, 125, 264);
 			Assert.True(p.transform.position.x > x + 0.4f);
 			Assert.True(s.RunUntil(() => p.nowaction == "idle", 50));
-			Tap800(s, 656, 328);	// gun
+			Vector2 gun = new Vector2(384, 219), punch = new Vector2(364, 274), shotgun = new Vector2(449, 219);
+			Assert.Contains(GUI.DisplayList, e => e.Texture == "gui/stage/icon_gun" && e.Rect.Contains(gun));	// tapped where drawn
+			Assert.Contains(GUI.DisplayList, e => e.Texture == "gui/stage/icon_punch" && e.Rect.Contains(punch));
+			Assert.Contains(GUI.DisplayList, e => e.Texture == "gui/stage/icon_sgun" && e.Rect.Contains(shotgun));
+			s.Tap(gun.x, gun.y);
 			Assert.True(s.RunUntil(() => p.nowaction == "shot", 5));
 			Assert.True(s.RunUntil(() => p.nowaction == "idle", 50));
-			Tap800(s, 626, 411);	// punch
+			s.Tap(punch.x, punch.y);
 			Assert.True(s.RunUntil(() => p.nowaction == "kick", 5));
 			Assert.True(s.RunUntil(() => p.nowaction == "idle", 50));
-			Tap800(s, 754, 328);	// shotgun: its cooldown starts
+			s.Tap(shotgun.x, shotgun.y);	// its cooldown starts
 			Assert.True(s.RunUntil(() => p.nowaction == "shotgun_Skill", 5));
 			Assert.False(p.bCanSpWeapon[0]);
 			Assert.True(s.RunUntil(() => p.nowaction == "idle", 80));

@@ -66,7 +66,7 @@ public partial class s1_gui : MonoBehaviour
                         Show_Time_IPad();
                     }
                     if (!bIsGUICameraMod) {
-                        if (!bIsPad) {
+                        if (!bIsPad && !bIs_AD) {
                             Show_GamePad();
                         }
                         else if (bIs_AD) {
