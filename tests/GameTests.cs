@@ -5,12 +5,12 @@ using Xunit;
 
 public class GameTests
 {
-	// a save slot as ProfileUI.NewGame writes it, at this stage; then the stage select's LoadLevel(5)
+	// a save slot at this stage with the stats ProfileUI.NewGame writes; then the stage select's LoadLevel(5)
 	static Session Stage(int stage, Action seed = null, int width = 480, int height = 320)
 	{
 		Session s = new Session(Host.NewDevice(), width, height);
 		s.Start(0);
-		BinaryPref.Load(0);
+		Host.Slot(0, stage);
 		BinaryPref.SetFloat("sp_total", 100);
 		BinaryPref.SetFloat("hp_now", 50);
 		BinaryPref.SetFloat("hp_basic", 50);
@@ -28,13 +28,8 @@ public class GameTests
 		BinaryPref.SetFloat("nansa_sturn_rate", 10);
 		BinaryPref.SetFloat("nansa_sturn_time", 1);
 		BinaryPref.SetFloat("evasion_cooldown", 1.5f);
-		foreach (string k in new[] { "machinegun_attack_level", "machinegun_cooldown_level", "shotgun_attack_level", "shotgun_cooldown_level", "nanmu_level", "nansa_level", "combo_level", "current_level" })
+		foreach (string k in new[] { "machinegun_attack_level", "machinegun_cooldown_level", "shotgun_attack_level", "shotgun_cooldown_level", "nanmu_level", "nansa_level", "current_level" })
 			BinaryPref.SetInt(k, 1);
-		for (int a = 1; a <= 120; a++) BinaryPref.SetInt("Rank_s" + a, 5);
-		BinaryPref.SetInt("ChallengeMod", 0);
-		BinaryPref.SetInt("NowStage", stage);
-		BinaryPref.SetString("UUID", RalratiaBinding.getDeviceUUID());
-		BinaryPref.SetString("Slot", "0");
 		if (seed != null) seed();
 		BinaryPref.Flush();
 		Application.LoadLevel(5);

@@ -14,6 +14,19 @@ static class Host
 		return dir;
 	}
 
+	// a save slot as ProfileUI.NewGame writes it: its progress, the stages before it cleared at rank F, the device and
+	// the slot it belongs to (the caller adds what else it needs, then flushes)
+	public static void Slot(int slot, int nowStage)
+	{
+		BinaryPref.Load(slot);
+		BinaryPref.SetInt("ChallengeMod", 0);
+		BinaryPref.SetInt("combo_level", 1);
+		for (int i = 1; i <= 120; i++) BinaryPref.SetInt("Rank_s" + i, 5);
+		BinaryPref.SetInt("NowStage", nowStage);
+		BinaryPref.SetString("UUID", RalratiaBinding.getDeviceUUID());
+		BinaryPref.SetString("Slot", slot.ToString());
+	}
+
 	public static Session Start(int level, string device = null)
 	{
 		Session s = new Session(device ?? NewDevice());

@@ -103,10 +103,7 @@ public class MenuTests
 		using (Session s = new Session(device))
 		{
 			s.Start(0);
-			BinaryPref.Load(1);
-			BinaryPref.SetInt("NowStage", 7);
-			BinaryPref.SetString("UUID", RalratiaBinding.getDeviceUUID());
-			BinaryPref.SetString("Slot", "1");
+			Host.Slot(1, 7);
 			BinaryPref.Flush();
 		}
 		using (Session s = Menu(new Session(device)))

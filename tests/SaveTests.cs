@@ -3,13 +3,9 @@ using Xunit;
 
 public class SaveTests
 {
-	// what ProfileUI.NewGame writes into a slot: the progress, the device and the slot it belongs to
 	static void SaveSlot(int slot, int nowStage)
 	{
-		BinaryPref.Load(slot);
-		BinaryPref.SetInt("NowStage", nowStage);
-		BinaryPref.SetString("UUID", RalratiaBinding.getDeviceUUID());
-		BinaryPref.SetString("Slot", slot.ToString());
+		Host.Slot(slot, nowStage);
 		BinaryPref.Flush();
 	}
 

@@ -4,17 +4,11 @@ using Xunit;
 
 public class StageSelectTests
 {
-	// a new game in slot 0 as ProfileUI.NewGame writes it (stages before nowStage cleared), then stage select as ProfileUI loads it
+	// a new game in slot 0, then stage select as ProfileUI loads it
 	public static Session NewGame(int nowStage = 1, string device = null)
 	{
 		Session s = Host.Start(0, device);
-		BinaryPref.Load(0);
-		BinaryPref.SetInt("combo_level", 1);
-		BinaryPref.SetInt("ChallengeMod", 0);
-		for (int i = 1; i <= 120; i++) BinaryPref.SetInt("Rank_s" + i, 5);
-		BinaryPref.SetInt("NowStage", nowStage);
-		BinaryPref.SetString("UUID", RalratiaBinding.getDeviceUUID());
-		BinaryPref.SetString("Slot", "0");
+		Host.Slot(0, nowStage);
 		BinaryPref.Flush();
 		Application.LoadLevel("stageselect");
 		s.Run(1);

@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -9,30 +8,17 @@ public class StoreTests
 	static string Text(string panel) { return View().GetComponent<FontExample>().Find(panel).mySysFontText.Text; }
 	static bool Shown(string panel) { return View().GetComponent<FontExample>().Find(panel).isRenderered; }
 
-	// frames while GoldSync's thread talks to the server
-	static bool Until(Session s, Func<bool> done, int frames = 1000)
-	{
-		for (int i = 0; i < frames && !done(); i++) { s.Run(1); Thread.Sleep(1); }
-		return done();
-	}
-
 	// a profile in slot 0 as ProfileUI.NewGame writes it (stage 2 reached), the device's gold on the server, then the
 	// stage select's store button: LoadLevel(6); runs through the entry gold check, the loading screen and the fade-in
 	static Session Open(int gold, Action<Session> seed = null)
 	{
 		Session s = Host.Start(0);
-		BinaryPref.Load(0);
-		BinaryPref.SetInt("NowStage", 2);
-		BinaryPref.SetInt("combo_level", 1);
-		BinaryPref.SetString("UUID", RalratiaBinding.getDeviceUUID());
-		BinaryPref.SetString("Slot", "0");
+		Host.Slot(0, 2);
 		s.Server.SetGold(Device.UniqueId, gold);
 		if (seed != null) seed(s);
 		BinaryPref.Flush();
 		Application.LoadLevel(6);
 		s.Run(2);
-		GoldSync sync = View().goldSync;	// its answer comes on a thread: the device's 3.6 s of loading take the host a few ms
-		SpinWait.SpinUntil(() => sync.state != ConnectState.Idle && sync.state != ConnectState.Wait, 5000);
 		if (!s.RunUntil(() => !View().isLoading, 400)) { s.Dispose(); Assert.Fail("the store did not load"); }
 		s.Run(60);
 		return s;
@@ -46,7 +32,7 @@ public class StoreTests
 			Assert.Equal("Lv1", Text("gunLv"));
 			s.Tap(79, 76); s.Run(3);
 			s.Tap(400, 284);
-			Assert.True(Until(s, () => BinaryPref.GetInt("current_gun_level") == 2));
+			Assert.True(s.RunUntil(() => BinaryPref.GetInt("current_gun_level") == 2, 1000));
 			Assert.Equal(1500, s.Server.GetGold(Device.UniqueId));
 			Assert.Equal(1500, CommonPref.GetInt("gold"));
 			Assert.Equal("Lv2", Text("gunLv"));
@@ -54,7 +40,7 @@ public class StoreTests
 
 			s.Tap(79, 280); s.Run(3);
 			s.Tap(400, 284);
-			Assert.True(Until(s, () => BinaryPref.GetInt("combo_level") == 2));
+			Assert.True(s.RunUntil(() => BinaryPref.GetInt("combo_level") == 2, 1000));
 			Assert.Equal(500, s.Server.GetGold(Device.UniqueId));
 			Assert.Equal("Lv2", Text("comboLv"));
 		}
@@ -132,14 +118,14 @@ public class StoreTests
 			s.Tap(124, 93); s.Run(3);
 			Assert.Equal("Buy 1000 gold for $0.99?", Text("InAppAlarm"));
 			s.Tap(287, 217);
-			Assert.True(Until(s, () => Device.Calls.Contains("_popPurchaseDlg(sdaf_1000gold)")));
-			Until(s, () => false, 200);
+			Assert.True(s.RunUntil(() => Device.Calls.Contains("_popPurchaseDlg(sdaf_1000gold)"), 1000));
+			s.Run(200);
 			Assert.Equal(1000, s.Server.GetGold(Device.UniqueId));
 			Assert.Equal(1000, CommonPref.GetInt("gold"));
 			Assert.Equal(InAppPurchaseStatus.CONNECTED, View().IAPStatus);
 
 			GameObject.Find("AndroidToUnity").SendMessage("OnPurchasesComplete", "sdaf_1000gold");
-			Assert.True(Until(s, () => View().IAPStatus == InAppPurchaseStatus.NONE));
+			Assert.True(s.RunUntil(() => View().IAPStatus == InAppPurchaseStatus.NONE, 1000));
 			Assert.Equal(2000, s.Server.GetGold(Device.UniqueId));
 			Assert.Equal(2000, CommonPref.GetInt("gold"));
 		}
@@ -159,9 +145,9 @@ public class StoreTests
 			CPIPopup cpi = View().GetComponent<CPIPopup>();
 			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.Ready, 10));
 			GameObject.Find("AndroidToUnity").SendMessage("onGetGift", "100");
-			Assert.True(Until(s, () => cpi.cpiState == CPIState.ActivePop));
+			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.ActivePop, 1000));
 			Assert.Equal("You received 100 gold!", Text("cpiPopText"));
-			Assert.True(Until(s, () => View().goldSync.state == ConnectState.Success));	// the gold check behind the popup
+			Assert.True(s.RunUntil(() => View().goldSync.state == ConnectState.Success, 1000));	// the gold check behind the popup
 			s.Tap(371, 119);
 			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.End, 10));
 			Assert.Equal(200, s.Server.GetGold(Device.UniqueId));
