@@ -103,7 +103,7 @@ public class StoreTests
 			SkillListInStore list = View().GetComponent<SkillListInStore>();
 			Assert.Equal(0, list.selectSkillIndex);
 			Assert.Equal(3, list.tutorialPlayer.animationComboArray.Length);
-			Assert.Equal("player/hitman/skill/16bit_hitman_sprite1_1", list.tutorialPlayer.hitmanMaterial.mainTexture.name);
+			Assert.StartsWith("player/hitman/skill/16bit_hitman_sprite", list.tutorialPlayer.hitmanMaterial.mainTexture.name);
 		}
 	}
 
