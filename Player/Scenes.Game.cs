@@ -63,14 +63,6 @@ public static partial class Scenes
 		stage.GetComponent<GoldSync>().ip = Session.ServerIp;
 	}
 
-	// a quad mesh with a renderer
-	static GameObject Quad(GameObject go)
-	{
-		go.AddComponent<MeshFilter>().sharedMesh = Resources.Load("plane_s", typeof(Mesh)) as Mesh;
-		go.AddComponent<MeshRenderer>();
-		return go;
-	}
-
 	// a pooled effect: the root's scripts and a quad renderer; optionally a named child quad
 	static GameObject Effect(string name, string child, params Type[] components)
 	{

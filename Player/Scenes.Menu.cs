@@ -21,27 +21,14 @@ public static partial class Scenes
 		GameObject uiCamera = Object("Camera", typeof(Camera), typeof(FontExample), typeof(NewBehaviourScript));
 		uiCamera.camera.enabled = false;
 		Object("loadingCamera", typeof(Camera), typeof(LoadSceneMg));
-		Plane("Plane");
+		Quad(Object("Plane"));
 		Object("AndroidToUnity", typeof(AndroidToUnity));
 		Object("InfinityManager", typeof(InfinityManager));
-	}
-
-	// a plane with its own material, as the scenes' flat quads
-	static GameObject Plane(string name)
-	{
-		GameObject go = Object(name, typeof(MeshFilter), typeof(MeshRenderer));
-		go.GetComponent<MeshFilter>().sharedMesh = Resources.Load("plane_s", typeof(Mesh)) as Mesh;
-		go.renderer.sharedMaterial = new Material(Shader.Find("Diffuse"));
-		return go;
 	}
 
 	static void MenuPrefabs()
 	{
 		Prefab("Particle_Main", go => { });
-		Prefab("Prefab/ImagePrefab", go =>
-		{
-			go.AddComponent<MeshFilter>().sharedMesh = Resources.Load("plane_s", typeof(Mesh)) as Mesh;
-			go.AddComponent<MeshRenderer>().sharedMaterial = new Material(Shader.Find("Diffuse"));
-		});
+		Prefab("Prefab/ImagePrefab", go => Quad(go));
 	}
 }

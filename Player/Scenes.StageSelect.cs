@@ -29,12 +29,8 @@ public static partial class Scenes
 		Object("Camera", typeof(Camera), typeof(StoreImage)).tag = "MainCamera";
 		Object("Tutorial", typeof(TutorialController));
 
-		// the hitman the skill list previews combos on (Combo finds these by path)
-		GameObject hitmanBase = Child(Child(Object("HitmanPanel"), "Rotation"), "base");
-		Child(hitmanBase, "Plane", typeof(MeshFilter), typeof(MeshRenderer));
-		Child(Child(hitmanBase, "gun1_mover"), "gun1", typeof(MeshFilter), typeof(MeshRenderer));
-		Child(Child(hitmanBase, "gun2_mover"), "gun2", typeof(MeshFilter), typeof(MeshRenderer));
-		Child(Object("MenuBackground"), "Plane", typeof(MeshFilter), typeof(MeshRenderer));
+		HitmanPanel(Object("HitmanPanel"));
+		Quad(Child(Object("MenuBackground"), "Plane"));
 	}
 
 	// level 3: the story comic (storyControl) drawn on the GUIList planes and balloon texts
@@ -48,10 +44,5 @@ public static partial class Scenes
 		// the balloon texts (GUIList.textList[1..]), made before the loading screen's tip text
 		for (int i = 0; i < 6; i++) Object("Text" + i, typeof(SysFontText));
 		Object("LoadingCamera", typeof(Camera), typeof(LoadSceneMg));
-	}
-
-	// no prefabs of their own: the sound object (Scenes.cs) is shared; SelectSubMenu and LoadSceneMg build their objects
-	static void StageSelectPrefabs()
-	{
 	}
 }

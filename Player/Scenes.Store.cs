@@ -37,14 +37,7 @@ public static partial class Scenes
 
 	static void StorePrefabs()
 	{
-		// the hitman the skill tab previews combos on (Combo finds its parts by these paths)
-		Prefab("store/HitmanPanel", go =>
-		{
-			GameObject bas = Child(Child(go, "Rotation"), "base");
-			Child(bas, "Plane", typeof(MeshFilter), typeof(MeshRenderer));
-			Child(Child(bas, "gun1_mover"), "gun1", typeof(MeshFilter), typeof(MeshRenderer));
-			Child(Child(bas, "gun2_mover"), "gun2", typeof(MeshFilter), typeof(MeshRenderer));
-		});
+		Prefab("store/HitmanPanel", go => HitmanPanel(go));
 		// the frame behind the preview; TwoDimenssion fits the "Camera" viewport to it
 		Prefab("store/MenuBackground", go => Child(go, "Plane", typeof(MeshFilter), typeof(MeshRenderer), typeof(TwoDimenssion)));
 	}

@@ -25,7 +25,6 @@ public static partial class Scenes
 
 		Prefab("soundObject", go => go.AddComponent<AudioSource>());
 		MenuPrefabs();
-		StageSelectPrefabs();
 		GamePrefabs();
 		StorePrefabs();
 		ScreensPrefabs();
@@ -50,6 +49,24 @@ public static partial class Scenes
 		GameObject go = Object(name, components);
 		go.transform.parent = parent.transform;
 		return go;
+	}
+
+	// a quad mesh with a renderer
+	static GameObject Quad(GameObject go)
+	{
+		go.AddComponent<MeshFilter>().sharedMesh = Resources.Load("plane_s", typeof(Mesh)) as Mesh;
+		go.AddComponent<MeshRenderer>();
+		return go;
+	}
+
+	// the hitman a skill list previews combos on (stage select, store): Combo finds its parts by these paths
+	static GameObject HitmanPanel(GameObject panel)
+	{
+		GameObject hitmanBase = Child(Child(panel, "Rotation"), "base");
+		Quad(Child(hitmanBase, "Plane"));
+		Quad(Child(Child(hitmanBase, "gun1_mover"), "gun1"));
+		Quad(Child(Child(hitmanBase, "gun2_mover"), "gun2"));
+		return panel;
 	}
 
 	// a script that the scene holds switched off (its Awake still runs)
