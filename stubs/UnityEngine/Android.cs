@@ -60,9 +60,6 @@ namespace UnityEngine
 			if (fieldName == "currentActivity") return (T)(object)new AndroidJavaObject("UnityPlayerActivity");
 			return (T)Device.Answer(fieldName, null, typeof(T));
 		}
-		public T Get<T>(string fieldName) { return GetStatic<T>(fieldName); }
-		public void SetStatic<T>(string fieldName, T value) { }
-		public void Set<T>(string fieldName, T value) { }
 		public void Dispose() { }
 	}
 

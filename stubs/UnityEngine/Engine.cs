@@ -118,21 +118,19 @@ namespace UnityEngine
 				try
 				{
 					foreach (MonoBehaviour b in LiveBehaviours()) if (IsRunning(b)) Call(b, "FixedUpdate");
-					StepCoroutines(c => c.waitingOn is WaitForFixedUpdate);
 				}
 				finally { inFixedUpdate = false; }
 				RunStarts();
 			}
 			if (fixedAccumulator > Time.fixedDeltaTime) fixedAccumulator = 0;
 			foreach (MonoBehaviour b in LiveBehaviours()) if (IsRunning(b)) Call(b, "Update");
-			StepCoroutines(c => !(c.waitingOn is WaitForFixedUpdate) && !(c.waitingOn is WaitForEndOfFrame));
+			StepCoroutines();
 			RunInvokes();
 			RunStarts();
 			foreach (MonoBehaviour b in LiveBehaviours()) if (IsRunning(b)) Call(b, "LateUpdate");
 			GUI.BeginFrame();
 			foreach (MonoBehaviour b in LiveBehaviours()) if (IsRunning(b) && FindMethod(b.GetType(), "OnGUI", 0) != null) { GUI.BeginScript(); Call(b, "OnGUI"); }
 			GUI.EndFrame();
-			StepCoroutines(c => c.waitingOn is WaitForEndOfFrame);
 			foreach (var d in destroyQueue.Where(d => d.Value <= gameTime + 1e-6f).ToList())
 			{
 				destroyQueue.Remove(d);
@@ -203,8 +201,10 @@ namespace UnityEngine
 		{
 			GameObject go = target is Component ? ((Component)target).gameObject : target as GameObject;
 			if (go == null) return;
-			go.transform.root.gameObject.keepOnLoad = true;
-			foreach (Transform t in go.transform.root.AllChildren()) t.gameObject.keepOnLoad = true;
+			Transform root = go.transform;
+			while (root.parent != null) root = root.parent;
+			root.gameObject.keepOnLoad = true;
+			foreach (Transform t in root.AllChildren()) t.gameObject.keepOnLoad = true;
 		}
 
 		// ---------------------------------------------------------------- components and lifecycle
@@ -213,8 +213,8 @@ namespace UnityEngine
 		{
 			if (type == typeof(Transform)) return go.transform;
 			foreach (RequireComponent req in type.GetCustomAttributes(typeof(RequireComponent), true))
-				foreach (Type t in new[] { req.m_Type0, req.m_Type1, req.m_Type2 })
-					if (t != null && go.GetComponent(t) == null) AddComponent(go, t);
+				foreach (Type t in req.types)
+					if (go.GetComponent(t) == null) AddComponent(go, t);
 			Component c = (Component)Activator.CreateInstance(type, true);
 			c.Attach(go);
 			go.components.Add(c);
@@ -494,28 +494,29 @@ namespace UnityEngine
 			try
 			{
 				object r = m.Invoke(c, args);
-				if (r is IEnumerator && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, name);
+				if (r is IEnumerator && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, (IEnumerator)r);
 			}
 			catch (TargetInvocationException e) { LogException(e.InnerException ?? e); }
 			catch (ArgumentException e) { LogException(e); }
 			return true;
 		}
 
-		internal static void SendMessage(GameObject go, string name, object value, bool hasValue, SendMessageOptions options)
+		// the message to every script of the object that has the method: with the value when it takes one, else without
+		internal static void SendMessage(GameObject go, string name, object value)
 		{
 			bool received = false;
 			foreach (Component c in go.components.ToList())
 			{
 				if (!(c is MonoBehaviour) || !Object.Alive(c)) continue;
-				MethodInfo m = hasValue ? FindMethod(c.GetType(), name, 1) : null;
+				MethodInfo m = FindMethod(c.GetType(), name, 1);
 				object[] args = new object[0];
 				if (m != null)
 				{
-					ParameterInfo p = m.GetParameters()[0];
-					if (value == null || p.ParameterType.IsInstanceOfType(value)) args = new[] { value };
+					Type p = m.GetParameters()[0].ParameterType;
+					if (value == null || p.IsInstanceOfType(value)) args = new[] { value };
 					else
 					{
-						try { args = new[] { Convert.ChangeType(value, p.ParameterType) }; }
+						try { args = new[] { Convert.ChangeType(value, p) }; }
 						catch (Exception) { m = null; }
 					}
 				}
@@ -525,47 +526,32 @@ namespace UnityEngine
 				try
 				{
 					object r = m.Invoke(c, args);
-					if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r, name);
+					if (r is IEnumerator) StartCoroutine((MonoBehaviour)c, (IEnumerator)r);
 				}
 				catch (TargetInvocationException e) { LogException(e.InnerException ?? e); }
 			}
-			if (!received && options == SendMessageOptions.RequireReceiver)
-				LogError("SendMessage " + name + " has no receiver!");
+			if (!received) LogError("SendMessage " + name + " has no receiver!");
 		}
 
 		// ---------------------------------------------------------------- coroutines and Invoke
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
-			Coroutine co = new Coroutine { routine = routine, owner = owner, methodName = name };
+			Coroutine co = new Coroutine { routine = routine, owner = owner };
 			Step(co);
 			if (!co.done) coroutines.Add(co);
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string name)
-		{
-			foreach (Coroutine co in coroutines.Where(c => c.owner == owner && (name == null || c.methodName == name))) co.done = true;
-			coroutines.RemoveAll(c => c.done);
-		}
-
-		internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-		{
-			foreach (Coroutine co in coroutines.Where(c => c.owner == owner && c.routine == routine)) co.done = true;
-			coroutines.RemoveAll(c => c.done);
-		}
-
-		static void StepCoroutines(Func<Coroutine, bool> phase)
+		static void StepCoroutines()
 		{
 			foreach (Coroutine co in coroutines.ToList())
 			{
-				if (co.done || !Object.Alive(co.owner) || !phase(co)) continue;
+				if (co.done || !Object.Alive(co.owner)) continue;
 				object w = co.waitingOn;
 				if (w is WaitForSeconds && gameTime + 1e-6f < co.resumeAt) continue;
 				if (w is Coroutine && !((Coroutine)w).done) continue;
-				if (w is AsyncOperation && !((AsyncOperation)w).isDone) continue;
-				if (w is WWW && !((WWW)w).isDone) continue;
-				if (co.lastStep == frameCount && !(w is WaitForFixedUpdate)) continue;
+				if (co.lastStep == frameCount) continue;
 				Step(co);
 			}
 			coroutines.RemoveAll(c => c.done || !Object.Alive(c.owner));
@@ -580,7 +566,7 @@ namespace UnityEngine
 			}
 			catch (Exception e) { co.done = true; LogException(e); return; }
 			object cur = co.routine.Current;
-			if (cur is IEnumerator) cur = StartCoroutine(co.owner, (IEnumerator)cur, null);
+			if (cur is IEnumerator) cur = StartCoroutine(co.owner, (IEnumerator)cur);
 			co.waitingOn = cur;
 			if (cur is WaitForSeconds) co.resumeAt = gameTime + ((WaitForSeconds)cur).seconds;
 		}
@@ -589,8 +575,7 @@ namespace UnityEngine
 		{
 			invokes.Add(new InvokeEntry { owner = owner, name = name, due = gameTime + time, repeat = repeat });
 		}
-		internal static void CancelInvoke(MonoBehaviour owner, string name) { invokes.RemoveAll(i => i.owner == owner && (name == null || i.name == name)); }
-		internal static bool IsInvoking(MonoBehaviour owner, string name) { return invokes.Any(i => i.owner == owner && i.name == name); }
+		internal static void CancelInvoke(MonoBehaviour owner, string name) { invokes.RemoveAll(i => i.owner == owner && i.name == name); }
 
 		static void RunInvokes()
 		{

@@ -14,7 +14,6 @@ namespace UnityEngine
 		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public float deltaTime;
-		public int tapCount;
 		public TouchPhase phase;
 	}
 	public struct iPhoneTouch
@@ -22,18 +21,16 @@ namespace UnityEngine
 		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public float deltaTime;
-		public int tapCount;
 		public iPhoneTouchPhase phase;
 	}
 
 	public enum KeyCode
 	{
-		None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
+		None = 0, Escape = 27, Space = 32,
 		Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
 		A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
 		UpArrow = 273, DownArrow = 274, RightArrow = 275, LeftArrow = 276,
-		RightShift = 303, LeftShift = 304, RightControl = 305, LeftControl = 306, RightAlt = 307, LeftAlt = 308,
-		Menu = 319, Mouse0 = 323, Mouse1 = 324, Mouse2 = 325
+		LeftShift = 304, LeftControl = 306, LeftAlt = 308
 	}
 
 	public static class Input
@@ -54,7 +51,6 @@ namespace UnityEngine
 		{
 			{ "Fire1", new[] { KeyCode.LeftControl } }, { "Fire2", new[] { KeyCode.LeftAlt } }, { "Fire3", new[] { KeyCode.LeftShift } },
 			{ "Fire4", new[] { KeyCode.J } }, { "Fire5", new[] { KeyCode.K } }, { "Fire6", new[] { KeyCode.L } },
-			{ "Jump", new[] { KeyCode.Space } },
 			{ "Horizontal", new[] { KeyCode.LeftArrow, KeyCode.RightArrow, KeyCode.A, KeyCode.D } },
 			{ "Vertical", new[] { KeyCode.DownArrow, KeyCode.UpArrow, KeyCode.S, KeyCode.W } },
 		};
@@ -92,36 +88,24 @@ namespace UnityEngine
 				default: phase = TouchPhase.Stationary; break;
 			}
 			if (pendingTouch != Pending.None || fingerDown)
-				touchList.Add(new Touch { fingerId = 0, position = fingerPos, deltaPosition = fingerPos - lastFingerPos, deltaTime = Time.deltaTime, tapCount = 1, phase = phase });
+				touchList.Add(new Touch { fingerId = 0, position = fingerPos, deltaPosition = fingerPos - lastFingerPos, deltaTime = Time.deltaTime, phase = phase });
 			pendingTouch = Pending.None;
 		}
 
 		// ---- the game's side
 		public static string inputString { get; private set; }
-		public static bool multiTouchEnabled = true;
 		public static int touchCount { get { return touchList.Count; } }
 		public static Touch GetTouch(int i) { return touchList[i]; }
-		public static Touch[] touches { get { return touchList.ToArray(); } }
 		public static Vector3 mousePosition { get { return new Vector3(fingerPos.x, fingerPos.y, 0); } }
 		public static bool GetMouseButton(int b) { return b == 0 && (fingerDown || mouseUp); }
 		public static bool GetMouseButtonDown(int b) { return b == 0 && mouseDown; }
 		public static bool GetMouseButtonUp(int b) { return b == 0 && mouseUp; }
-		public static bool anyKey { get { return held.Count > 0 || fingerDown; } }
-		public static bool anyKeyDown { get { return down.Count > 0 || mouseDown; } }
 
 		public static bool GetKey(KeyCode k) { return held.Contains(k) || up.Contains(k); }
 		public static bool GetKeyDown(KeyCode k) { return down.Contains(k); }
 		public static bool GetKeyUp(KeyCode k) { return up.Contains(k); }
-		public static bool GetKey(string name) { return GetKey(KeyByName(name)); }
-		public static bool GetKeyDown(string name) { return GetKeyDown(KeyByName(name)); }
-		public static bool GetKeyUp(string name) { return GetKeyUp(KeyByName(name)); }
-		static KeyCode KeyByName(string name)
-		{
-			if (name.Length == 1 && char.IsDigit(name[0])) return KeyCode.Alpha0 + (name[0] - '0');
-			if (name == "escape") return KeyCode.Escape;
-			KeyCode k;
-			return Enum.TryParse(name, true, out k) ? k : KeyCode.None;
-		}
+		// the game asks for the digit keys by name ("1", "2")
+		public static bool GetKeyDown(string name) { return GetKeyDown(KeyCode.Alpha0 + (name[0] - '0')); }
 		internal static IEnumerable<KeyCode> KeysDown { get { return down; } }
 		internal static IEnumerable<KeyCode> KeysUp { get { return up; } }
 
@@ -138,11 +122,8 @@ namespace UnityEngine
 				return (GetKey(keys[1]) || GetKey(keys[3]) ? 1f : 0f) - (GetKey(keys[0]) || GetKey(keys[2]) ? 1f : 0f);
 			return keys.Any(GetKey) ? 1f : 0f;
 		}
-		public static float GetAxisRaw(string name) { return GetAxis(name); }
 		public static bool GetButton(string name) { return Button(name).Any(GetKey); }
-		public static bool GetButtonDown(string name) { return Button(name).Any(GetKeyDown); }
 		public static bool GetButtonUp(string name) { return Button(name).Any(GetKeyUp); }
-		public static Vector3 acceleration { get { return Vector3.zero; } }
 	}
 
 	public static class iPhoneInput
@@ -151,8 +132,7 @@ namespace UnityEngine
 		public static iPhoneTouch GetTouch(int i)
 		{
 			Touch t = Input.GetTouch(i);
-			return new iPhoneTouch { fingerId = t.fingerId, position = t.position, deltaPosition = t.deltaPosition, deltaTime = t.deltaTime, tapCount = t.tapCount, phase = (iPhoneTouchPhase)t.phase };
+			return new iPhoneTouch { fingerId = t.fingerId, position = t.position, deltaPosition = t.deltaPosition, deltaTime = t.deltaTime, phase = (iPhoneTouchPhase)t.phase };
 		}
-		public static iPhoneTouch[] touches { get { return Enumerable.Range(0, touchCount).Select(GetTouch).ToArray(); } }
 	}
 }

@@ -15,7 +15,6 @@ namespace UnityEngine
 		public Vector3 localPosition { get { return localPos; } set { localPos = value; } }
 		public Quaternion localRotation { get { return localRot; } set { localRot = value; } }
 		public Vector3 localScale { get { return localScl; } set { localScl = value; } }
-		public Vector3 localEulerAngles { get { return localRot.eulerAngles; } set { localRot = Quaternion.Euler(value); } }
 
 		public Vector3 position
 		{
@@ -27,28 +26,22 @@ namespace UnityEngine
 			get { return parentT == null ? localRot : parentT.rotation * localRot; }
 			set { localRot = parentT == null ? value : Quaternion.Inverse(parentT.rotation) * value; }
 		}
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 lossyScale { get { return parentT == null ? localScl : Vector3.Scale(parentT.lossyScale, localScl); } }
-		public Vector3 right { get { return rotation * Vector3.right; } }
-		public Vector3 up { get { return rotation * Vector3.up; } }
-		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-		public Vector3 TransformPoint(Vector3 p)
+		Vector3 TransformPoint(Vector3 p)
 		{
 			Vector3 q = localPos + localRot * Vector3.Scale(localScl, p);
 			return parentT == null ? q : parentT.TransformPoint(q);
 		}
-		public Vector3 TransformPoint(float x, float y, float z) { return TransformPoint(new Vector3(x, y, z)); }
-		public Vector3 InverseTransformPoint(Vector3 p)
+		Vector3 InverseTransformPoint(Vector3 p)
 		{
 			Vector3 q = parentT == null ? p : parentT.InverseTransformPoint(p);
 			q = Quaternion.Inverse(localRot) * (q - localPos);
 			return new Vector3(Div(q.x, localScl.x), Div(q.y, localScl.y), Div(q.z, localScl.z));
 		}
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 		static float Div(float a, float b) { return b == 0 ? 0 : a / b; }
 
+		// setting the parent keeps the world position, rotation and scale, as Unity does
 		public Transform parent
 		{
 			get { return parentT; }
@@ -65,18 +58,15 @@ namespace UnityEngine
 				else localScl = s;
 			}
 		}
-		public void SetParent(Transform p) { parent = p; }
 		internal void SetParentRaw(Transform p)
 		{
 			if (parentT != null) parentT.children.Remove(this);
 			parentT = p;
 			if (p != null) p.children.Add(this);
 		}
-		public Transform root { get { return parentT == null ? this : parentT.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		public void DetachChildren() { foreach (Transform c in children.ToArray()) c.parent = null; }
-		public bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
+		internal bool IsChildOf(Transform p) { for (Transform t = this; t != null; t = t.parentT) if (t == p) return true; return false; }
 
 		// "A/B/C": a path of child names
 		public Transform Find(string path)
@@ -91,35 +81,14 @@ namespace UnityEngine
 			}
 			return cur;
 		}
-		public Transform FindChild(string name) { return Find(name); }
 
-		public void Translate(Vector3 v) { Translate(v, Space.Self); }
-		public void Translate(Vector3 v, Space space) { position += space == Space.Self ? rotation * v : v; }
-		public void Translate(float x, float y, float z) { Translate(new Vector3(x, y, z)); }
-		public void Translate(float x, float y, float z, Space space) { Translate(new Vector3(x, y, z), space); }
-		public void Rotate(Vector3 euler) { Rotate(euler, Space.Self); }
-		public void Rotate(Vector3 euler, Space space)
-		{
-			Quaternion q = Quaternion.Euler(euler);
-			if (space == Space.Self) localRot = localRot * q;
-			else rotation = q * rotation;
-		}
-		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
-		public void Rotate(float x, float y, float z, Space space) { Rotate(new Vector3(x, y, z), space); }
-		public void Rotate(Vector3 axis, float angle) { localRot = localRot * Quaternion.AngleAxis(angle, axis); }
+		public void Translate(float x, float y, float z) { position += rotation * new Vector3(x, y, z); }
+		public void Rotate(float x, float y, float z) { localRot = localRot * Quaternion.Euler(x, y, z); }
 		public void RotateAround(Vector3 point, Vector3 axis, float angle)
 		{
 			Quaternion q = Quaternion.AngleAxis(angle, axis);
 			position = point + q * (position - point);
 			rotation = q * rotation;
-		}
-		public void LookAt(Transform target) { LookAt(target.position); }
-		public void LookAt(Vector3 target)
-		{
-			Vector3 f = (target - position).normalized;
-			if (f == Vector3.zero) return;
-			float yaw = Mathf.Atan2(f.x, f.z) * Mathf.Rad2Deg, pitch = -Mathf.Asin(f.y) * Mathf.Rad2Deg;
-			rotation = Quaternion.Euler(pitch, yaw, 0);
 		}
 
 		internal IEnumerable<Transform> AllChildren()
