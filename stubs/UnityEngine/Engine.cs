@@ -334,13 +334,7 @@ namespace UnityEngine
 		internal static Object Instantiate(Object original, Vector3? position, Quaternion? rotation)
 		{
 			if (!Object.Alive(original)) throw new ArgumentException("The Object you want to instantiate is null.");
-			GameObject srcGo = original is Component ? ((Component)original).gameObject : original as GameObject;
-			if (srcGo == null)
-			{
-				Object copy = (Object)CloneValue(original, new Dictionary<object, object>(), 0, true);
-				copy.name = original.name + "(Clone)";
-				return copy;
-			}
+			GameObject srcGo = original is Component ? ((Component)original).gameObject : (GameObject)original;
 			Dictionary<object, object> map = new Dictionary<object, object>();
 			bool wasBuildingPrefab = BuildingPrefab;
 			BuildingPrefab = false;
@@ -403,7 +397,7 @@ namespace UnityEngine
 			{
 				object v = f.GetValue(src);
 				if (!engine && v != null && !Serializable(v.GetType())) continue;
-				f.SetValue(dst, CloneValue(v, map, 0, false));
+				f.SetValue(dst, CloneValue(v, map, 0));
 			}
 			if (dst is Renderer) ((Renderer)dst).materialInstanced = false;
 			if (dst is MeshFilter) ((MeshFilter)dst).meshInstanced = false;
@@ -417,33 +411,34 @@ namespace UnityEngine
 			return t.IsDefined(typeof(SerializableAttribute), false);
 		}
 
-		static object CloneValue(object v, Dictionary<object, object> map, int depth, bool deepAsset)
+		// a field value of a clone: references inside the cloned tree point at the clones; arrays, lists and
+		// [Serializable] class instances are copied, as Unity's serializer does
+		static object CloneValue(object v, Dictionary<object, object> map, int depth)
 		{
 			if (v == null) return null;
 			Type t = v.GetType();
 			if (t.IsPrimitive || t.IsEnum || v is string || t.IsValueType) return v;
 			object mapped;
 			if (map.TryGetValue(v, out mapped)) return mapped;
-			if (v is Object && !deepAsset) return v;
+			if (v is Object) return v;
 			if (t.IsArray)
 			{
 				Array a = (Array)v, n = Array.CreateInstance(t.GetElementType(), a.Length);
-				for (int i = 0; i < a.Length; i++) n.SetValue(CloneValue(a.GetValue(i), map, depth + 1, false), i);
+				for (int i = 0; i < a.Length; i++) n.SetValue(CloneValue(a.GetValue(i), map, depth + 1), i);
 				return n;
 			}
 			if (v is IList && t.IsGenericType)
 			{
 				IList n = (IList)Activator.CreateInstance(t);
-				foreach (object e in (IList)v) n.Add(CloneValue(e, map, depth + 1, false));
+				foreach (object e in (IList)v) n.Add(CloneValue(e, map, depth + 1));
 				return n;
 			}
-			if (depth > 8 || !(deepAsset || t.IsDefined(typeof(SerializableAttribute), false))) return v;
+			if (depth > 8 || !t.IsDefined(typeof(SerializableAttribute), false)) return v;
 			object copy = System.Runtime.CompilerServices.RuntimeHelpers.GetUninitializedObject(t);
 			map[v] = copy;
 			for (Type b = t; b != null && b != typeof(object); b = b.BaseType)
 				foreach (FieldInfo f in b.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					f.SetValue(copy, deepAsset ? f.GetValue(v) : CloneValue(f.GetValue(v), map, depth + 1, false));
-			if (copy is Object) ((Object)copy).NewIdentity();
+					f.SetValue(copy, CloneValue(f.GetValue(v), map, depth + 1));
 			return copy;
 		}
 

@@ -11,8 +11,7 @@ namespace UnityEngine
 	{
 		static int nextId = 1;
 		internal bool destroyed;
-		int id = nextId++;
-		internal void NewIdentity() { id = nextId++; destroyed = false; }
+		readonly int id = nextId++;
 		string objectName = "";
 
 		public virtual string name { get { return objectName; } set { objectName = value ?? ""; } }
