@@ -54,8 +54,6 @@ public class GameTests
 		s.Run(2);
 	}
 
-	// a tap on an 800x480 screen, in that screen's GUI pixels
-	static void Tap800(Session s, float x, float y) { s.Tap(x * 0.6f, y / 1.5f); }
 
 	// the timer runs on the device's clock (DateTime.Now seconds), as the game's FixedUpdate reads it
 	static bool WaitClock(Session s, Func<bool> done) { return s.RunUntil(() => { System.Threading.Thread.Sleep(15); return done(); }, 200); }
@@ -266,11 +264,11 @@ public class GameTests
 			s1_gui g = Gui;
 			Fight(s);
 			ReleaseBoss(s, 188 * 0.6f, 396 / 1.5f);
-			float[][] buttons = { new[] { 754f, 328f }, new[] { 724f, 411f }, new[] { 656f, 328f } };	// shotgun, machine gun, gun
+			float[][] buttons = { new[] { 452.4f, 218.7f }, new[] { 434.4f, 274f }, new[] { 393.6f, 218.7f } };	// shotgun, machine gun, gun
 			stageControl stage = GameObject.Find("stage").GetComponent<stageControl>();
-			for (int i = 0; i < 300 && stage.count_Target_num > 0; i++) { Tap800(s, buttons[i % 3][0], buttons[i % 3][1]); s.Run(8); }
+			for (int i = 0; i < 300 && stage.count_Target_num > 0; i++) { s.Tap(buttons[i % 3][0], buttons[i % 3][1]); s.Run(8); }
 			Assert.Equal(0, stage.count_Target_num);
-			Assert.True(s.RunUntil(() => { if (s.Frame % 10 == 0) Tap800(s, 50, 455); return s.Loads.Count(l => l == "game") == 2; }, 1500));
+			Assert.True(s.RunUntil(() => { if (s.Frame % 10 == 0) s.Tap(30, 303.3f); return s.Loads.Count(l => l == "game") == 2; }, 1500));
 			Assert.Equal(1, BinaryPref.GetInt("ChallengeMod"));
 			Assert.Equal(1, BinaryPref.GetInt("ChallengeStage"));
 			Assert.Equal(2, BinaryPref.GetInt("NowStage"));
