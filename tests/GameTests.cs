@@ -58,10 +58,13 @@ public class GameTests
 	// the timer runs on the device's clock (DateTime.Now seconds), as the game's FixedUpdate reads it
 	static bool WaitClock(Session s, Func<bool> done) { return s.RunUntil(() => { System.Threading.Thread.Sleep(15); return done(); }, 200); }
 
-	[Fact]
-	public void StageStartsWithWalkInCutInTimerHudAndEnemyPool()
+	[Theory]
+	[InlineData(2, "st1_1", 2)]
+	[InlineData(3, "st1_1", 3)]
+	[InlineData(60, "st5_1", 3)]
+	public void StageStartsWithWalkInCutInTimerHudAndEnemyPool(int stage, string background, int minutes)
 	{
-		using (Session s = Stage(2))
+		using (Session s = Stage(stage))
 		{
 			s1_gui g = Gui;
 			player_base p = Hitman;
@@ -70,12 +73,12 @@ public class GameTests
 			Assert.True(p.transform.position.x > -7.5f);
 			Fight(s);
 			string screen = s.Show();
-			Assert.Contains("tex stage/image/st1_1", screen);
+			Assert.Contains("tex stage/image/" + background, screen);
 			Assert.Contains("tex gui/stage/icon_new_hp", screen);
 			Assert.Contains("tex stage/image/stageLabel", screen);
 			Assert.Equal(10, p.enemy_all.Count(e => e != null));
-			Assert.Equal(2, g.nGame_MinTime);
-			Assert.True(WaitClock(s, () => g.nGame_MinTime == 1 && g.nGame_SecTime == 59));
+			Assert.Equal(minutes, g.nGame_MinTime);
+			Assert.True(WaitClock(s, () => g.nGame_MinTime == minutes - 1 && g.nGame_SecTime == 59));
 			Assert.Empty(Engine.Errors);
 		}
 	}
