@@ -152,6 +152,10 @@ public class StoreTests
 			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.End, 10));
 			Assert.Equal(200, s.Server.GetGold(Device.UniqueId));
 			Assert.Equal(200, CommonPref.GetInt("gold"));
+			s.Key(KeyCode.Escape); s.Run(3);	// the Back key listens again once the gold answer is consumed
+			Assert.Equal(1280, Camera.main.cullingMask);	// the gold shop back to the item shop
+			s.Key(KeyCode.Escape);
+			Assert.True(s.RunUntil(() => s.Loads.Contains("stageselect"), 200));
 		}
 	}
 

@@ -418,6 +418,7 @@ public class CPIPopup : MonoBehaviour
 				if(goldSync.state == ConnectState.OK)
 				{
 					goldSync.GoldSave();
+					goldSync.state = ConnectState.NONE;
 				}
 				//goldSync 연결 종료됨 - 최대 골드 처리
 				else if(goldSync.state == ConnectState.ENDING)
