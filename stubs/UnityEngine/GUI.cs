@@ -1,6 +1,7 @@
 // Stand-in of Unity 4's immediate-mode GUI: each GUI call of the frame's OnGUI pass is recorded in a display list
 // (kind, screen rect, text or texture name, colour alpha); GUI.Button answers true when this frame's touch or click
 // ends inside its rect and began inside it on a frame that drew it (Unity's hot control). Styles and skins are plain data.
+// What is drawn inside a group (or scroll view) is cut to it, as Unity clips it: the display list holds the cut rect.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -55,8 +56,9 @@ namespace UnityEngine
 
 		public static List<GUIEntry> DisplayList { get; private set; }
 		static List<GUIEntry> building = new List<GUIEntry>();
-		static readonly Stack<Vector2> groups = new Stack<Vector2>();
+		static readonly Stack<KeyValuePair<Vector2, Rect?>> groups = new Stack<KeyValuePair<Vector2, Rect?>>();
 		static Vector2 offset;
+		static Rect? clip;	// the open groups' screen rect (none open: no clip)
 
 		static GUI() { DisplayList = new List<GUIEntry>(); }
 
@@ -65,7 +67,7 @@ namespace UnityEngine
 		internal static void BeginFrame()
 		{
 			building = new List<GUIEntry>();
-			groups.Clear(); offset = Vector2.zero;
+			groups.Clear(); offset = Vector2.zero; clip = null;
 			Event e = new Event { type = EventType.Repaint };
 			Touch? t = Input.touchCount > 0 ? Input.GetTouch(0) : (Touch?)null;
 			if (t.HasValue) e.mousePosition = new Vector2(t.Value.position.x, Screen.height - t.Value.position.y);
@@ -86,7 +88,7 @@ namespace UnityEngine
 		{
 			color = backgroundColor = contentColor = Color.white;
 			skin = null;
-			groups.Clear(); offset = Vector2.zero;
+			groups.Clear(); offset = Vector2.zero; clip = null;
 		}
 		static Vector2 screenPoint;
 		static bool clickEnded, pressing;
@@ -95,9 +97,18 @@ namespace UnityEngine
 
 		// the rect as it lands on the screen, within the open groups
 		static Rect ToScreen(Rect r) { return new Rect(r.x + offset.x, r.y + offset.y, r.width, r.height); }
+		// the part of a screen rect inside another; none: zero width or height
+		static Rect Cut(Rect r, Rect c)
+		{
+			float x = Math.Max(r.x, c.x), y = Math.Max(r.y, c.y);
+			return new Rect(x, y, Math.Max(0, Math.Min(r.x + r.width, c.x + c.width) - x), Math.Max(0, Math.Min(r.y + r.height, c.y + c.height) - y));
+		}
+		// what is drawn inside a group is cut to it; nothing of it inside: nothing drawn
 		static void Record(string kind, Rect r, string text, Texture tex)
 		{
-			building.Add(new GUIEntry { Kind = kind, Rect = ToScreen(r), Text = text, Texture = tex == null ? null : tex.name, Alpha = color.a });
+			Rect sr = ToScreen(r);
+			if (clip.HasValue && (sr = Cut(sr, clip.Value)).width * sr.height <= 0) return;
+			building.Add(new GUIEntry { Kind = kind, Rect = sr, Text = text, Texture = tex == null ? null : tex.name, Alpha = color.a });
 		}
 		static bool Clicked(Rect r)
 		{
@@ -130,19 +141,33 @@ namespace UnityEngine
 			return text;
 		}
 
-		public static void BeginGroup(Rect r) { groups.Push(offset); offset += new Vector2(r.x, r.y); }
-		public static void EndGroup() { offset = groups.Count > 0 ? groups.Pop() : Vector2.zero; }
+		public static void BeginGroup(Rect r) { BeginGroup(r, true); }
+		static void BeginGroup(Rect r, bool cut)
+		{
+			groups.Push(new KeyValuePair<Vector2, Rect?>(offset, clip));
+			Rect sr = ToScreen(r);
+			if (cut) clip = clip.HasValue ? Cut(sr, clip.Value) : sr;
+			offset = new Vector2(sr.x, sr.y);
+		}
+		public static void EndGroup()
+		{
+			KeyValuePair<Vector2, Rect?> g = groups.Count > 0 ? groups.Pop() : new KeyValuePair<Vector2, Rect?>(Vector2.zero, null);
+			offset = g.Key; clip = g.Value;
+		}
+		// the view shows through position, scrolled
 		public static Vector2 BeginScrollView(Rect position, Vector2 scroll, Rect view)
 		{
-			BeginGroup(new Rect(position.x - scroll.x, position.y - scroll.y, view.width, view.height));
+			BeginGroup(position);
+			offset -= scroll;
 			return scroll;
 		}
 		public static void EndScrollView() { EndGroup(); }
 
+		// the game sizes its windows by their art, which is a blank 64x64 here: what a window draws is not cut to it
 		public static Rect Window(int id, Rect r, WindowFunction func, string title, GUIStyle s)
 		{
 			Record("window", r, title, null);
-			BeginGroup(r);
+			BeginGroup(r, false);
 			try { func(id); } finally { EndGroup(); }
 			return r;
 		}
