@@ -162,7 +162,7 @@ public sealed class Session : IDisposable
 		}
 	}
 
-	// what the screen would show: the GUI display list, the visible panels and renderers, the texts
+	// what the screen would show: the GUI display list, the visible panels (where they are now) and renderers, the texts
 	public string Show()
 	{
 		StringBuilder b = new StringBuilder();
@@ -174,12 +174,19 @@ public sealed class Session : IDisposable
 			if (t == null || r.GetComponent<SysFontText>() != null) continue;
 			ImagePanel panel = r.GetComponent<ImagePanel>();
 			float alpha = r.sharedMaterial.GetColor("_TintColor").a;
-			b.AppendLine((panel != null ? string.Format("  panel {0} {1} tex {2}", r.name, panel.rect, t.name) : string.Format("  mesh {0} at {1} tex {2}", r.name, r.transform.position, t.name))
+			b.AppendLine((panel != null ? string.Format("  panel {0} {1} tex {2}", r.name, Placed(panel), t.name) : string.Format("  mesh {0} at {1} tex {2}", r.name, r.transform.position, t.name))
 				+ (alpha < 0.999f ? string.Format(" alpha {0:F2}", alpha) : ""));
 		}
 		foreach (SysFontText t in Visible<SysFontText>())
 			if (!string.IsNullOrEmpty(t.Text)) b.AppendLine(string.Format("  text {0} \"{1}\"", t.name, t.Text.Replace("\n", "\\n")));
 		return b.ToString();
+	}
+
+	// a panel's rect where it is now (ImagePanel.Calc's placement undone): it may have moved since its layout
+	static Rect Placed(ImagePanel p)
+	{
+		Vector3 at = p.transform.position, size = p.transform.localScale;
+		return new Rect(at.x - size.x / 2 + p.screen_width / 2, p.screen_height / 2 - at.y - size.z / 2, size.x, size.z);
 	}
 
 	// shown: active, enabled, and not parked at z 1000 or y 100000 (how the game's panels and pause popup hide)
