@@ -19,7 +19,7 @@ public static partial class Scenes
 		Disabled<OptionUI>(main).languageTouchRect = new TouchRect();
 
 		GameObject uiCamera = Object("Camera", typeof(Camera), typeof(FontExample), typeof(NewBehaviourScript));
-		uiCamera.camera.enabled = false;
+		Ortho(uiCamera).enabled = false;
 		Object("loadingCamera", typeof(Camera), typeof(LoadSceneMg));
 		Quad(Object("Plane"));
 		Object("AndroidToUnity", typeof(AndroidToUnity));

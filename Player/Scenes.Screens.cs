@@ -37,9 +37,10 @@ public static partial class Scenes
 		score.szUserName = "";
 	}
 
-	// an empty scene, for the screens no level of the game holds (the host's --add)
+	// an empty scene but for a camera, for the screens no level of the game holds (the host's --add)
 	static void Empty()
 	{
+		Ortho(Object("Camera", typeof(Camera)));
 	}
 
 	static void ScreensPrefabs()

@@ -40,7 +40,7 @@ public static partial class Scenes
 		// GUIList: child 0 the page, 1.. the image balloons, 7 skip/next, 8 left, 9 right
 		GameObject list = Object("GUIList");
 		for (int i = 0; i < 10; i++) Child(list, "p" + i, typeof(MeshFilter), typeof(MeshRenderer));
-		Object("GUICam", typeof(Camera));
+		Ortho(Object("GUICam", typeof(Camera)));
 		// the balloon texts (GUIList.textList[1..]), made before the loading screen's tip text
 		for (int i = 0; i < 6; i++) Object("Text" + i, typeof(SysFontText));
 		Object("LoadingCamera", typeof(Camera), typeof(LoadSceneMg));

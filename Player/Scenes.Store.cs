@@ -14,6 +14,7 @@ public static partial class Scenes
 		GameObject main = Object("Main Camera", typeof(Camera), typeof(StoreView), typeof(LanguageTable), typeof(GoldSync),
 			typeof(CPIPopup), typeof(MaxGoldPopup), typeof(StarPopUI));
 		main.tag = "MainCamera";
+		Ortho(main);
 		Disabled<SkillListInStore>(main).languageTouchRect = new TouchRect();	// off: its OnGUI has no guard; the skill tab switches it on
 		main.AddComponent<StoreBackListener>();
 		main.AddComponent<StoreLocale>();
@@ -25,7 +26,7 @@ public static partial class Scenes
 		main.GetComponent<MaxGoldPopup>().touchRect = new TouchRect();
 
 		Object("AndroidToUnity", typeof(AndroidToUnity));
-		Object("Camera", typeof(Camera));
+		Ortho(Object("Camera", typeof(Camera))).cullingMask = 1 << 11;	// the skill preview's hitman (Combo puts it on layer 11)
 	}
 
 	// level 11: the offerwall is the device's own screen; the scene waits for the device to hand the game back

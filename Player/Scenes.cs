@@ -69,6 +69,14 @@ public static partial class Scenes
 		return panel;
 	}
 
+	// a camera for the UI kit's panels as the scenes set it: orthographic, a unit a pixel (what the code sets, where it does)
+	static Camera Ortho(GameObject go)
+	{
+		go.camera.orthographic = true;
+		go.camera.orthographicSize = Screen.height / 2f;
+		return go.camera;
+	}
+
 	// a script that the scene holds switched off (its Awake still runs)
 	static T Disabled<T>(GameObject go) where T : Behaviour
 	{

@@ -162,7 +162,8 @@ public sealed class Session : IDisposable
 		}
 	}
 
-	// what the screen would show: the GUI display list, the visible panels (where they are now) and renderers, the texts
+	// what the screen would show: the GUI display list, the panels (where they are now), renderers and texts that a
+	// camera of the level shows
 	public string Show()
 	{
 		StringBuilder b = new StringBuilder();
@@ -189,16 +190,30 @@ public sealed class Session : IDisposable
 		return new Rect(at.x - size.x / 2 + p.screen_width / 2, p.screen_height / 2 - at.y - size.z / 2, size.x, size.z);
 	}
 
-	// shown: active, enabled, and not parked at z 1000 or y 100000 (how the game's panels and pause popup hide)
+	// shown: active, enabled, not parked at z 1000 (how the game's panels hide), and seen by an enabled camera
 	static IEnumerable<T> Visible<T>() where T : Component
 	{
+		Camera[] cameras = UnityEngine.Object.FindObjectsOfType(typeof(Camera)).Cast<Camera>().Where(c => c.enabled).ToArray();
 		foreach (T c in UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>())
 		{
 			Renderer r = c.GetComponent<Renderer>();
 			Behaviour bh = c as Behaviour;
-			if ((r != null && !r.enabled) || (bh != null && !bh.enabled) || c.transform.position.z >= 999f || Math.Abs(c.transform.position.y) >= 99999f) continue;
+			if ((r != null && !r.enabled) || (bh != null && !bh.enabled) || c.transform.position.z >= 999f || !cameras.Any(cam => Sees(cam, c))) continue;
 			yield return c;
 		}
+	}
+
+	// on a layer of the camera's culling mask and inside its view (a panel: any part of it); the game's cameras look
+	// along +z, unturned: the view is orthographicSize high, or fieldOfView wide in height at the object's depth
+	static bool Sees(Camera cam, Component c)
+	{
+		if ((cam.cullingMask & (1 << c.gameObject.layer)) == 0) return false;
+		Vector3 d = c.transform.position - cam.transform.position;
+		ImagePanel p = c.GetComponent<ImagePanel>();
+		Vector3 half = p == null ? Vector3.zero : p.transform.localScale / 2;
+		float h = cam.orthographic ? cam.orthographicSize : d.z * Mathf.Tan(cam.fieldOfView * Mathf.Deg2Rad / 2);
+		float w = h * cam.rect.width * Screen.width / (cam.rect.height * Screen.height);
+		return (cam.orthographic || d.z > 0) && Math.Abs(d.x) - half.x < w && Math.Abs(d.y) - half.z < h;
 	}
 
 	// the Resources folders of the game's three trees
