@@ -22,7 +22,7 @@ public sealed class Session : IDisposable
 	readonly SortedDictionary<int, List<Action>> schedule = new SortedDictionary<int, List<Action>>();
 	readonly Action<string> print;
 
-	// A fresh start of the game's process: engine and game statics reset, data in dataDir
+	// A fresh start of the game's process: engine and game statics reset, data in dataDir (the server's state too)
 	public Session(string dataDir, int width = 480, int height = 320, bool log = false, Action<string> print = null)
 	{
 		this.print = print ?? (s => { });
@@ -41,7 +41,7 @@ public sealed class Session : IDisposable
 		Resources.Folders.AddRange(ResourceFolders());
 		Scenes.Register();
 		Engine.LevelLoaded += (index, name) => { Loads.Add(name); this.print(string.Format("== frame {0}: level {1} \"{2}\" loaded", Frame, index, name)); };
-		Server = new GoldServer(ServerIp, ServerPort);
+		Server = new GoldServer(ServerIp, ServerPort, Path.Combine(Application.persistentDataPath, "GoldServer"));
 		Server.Start();
 	}
 

@@ -2,8 +2,10 @@
 // It speaks the plain binary framing of GoldSync.cs and GiftModule.cs (GoldSync.isKT == false; KT Base64 framing is not served).
 // Every packet, both ways: Int16 LE total length at [0], Int16 LE code at [2]. Every reply: status byte at [4] (1 = ok),
 // Int32 LE at [5]. Reply codes are request code + 1; no client reads them (a guess, the real codes are unknown).
+// As a server does, it keeps its state (balances, queued gifts, the last purchase seq) across runs: in a file, when given one.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -31,12 +33,39 @@ namespace GoldServerStandIn
 		int lastSeq;
 
 		readonly IPAddress address;
+		readonly string file;
 
-		// address: a loopback address (127.x.x.x)
-		public GoldServer(string address, int port)
+		// address: a loopback address (127.x.x.x); file: where the state is kept (read here, written on each change), or null
+		public GoldServer(string address, int port, string file = null)
 		{
 			this.address = IPAddress.Parse(address);
 			this.port = port;
+			if (file != null && File.Exists(file))
+				foreach (string line in File.ReadAllLines(file))	// "seq N", "gold N UUID", "gift N UUID"
+				{
+					string[] f = line.Split(' ', 3);
+					if (f[0] == "seq")
+						lastSeq = int.Parse(f[1]);
+					else if (f[0] == "gold")
+						gold[f[2]] = int.Parse(f[1]);
+					else if (f[0] == "gift")
+						AddGift(f[2], int.Parse(f[1]));
+				}
+			this.file = file;
+		}
+
+		// the state to the file, after a change (under sync)
+		void Save()
+		{
+			if (file == null)
+				return;
+			List<string> lines = new List<string> { "seq " + lastSeq };
+			foreach (KeyValuePair<string, int> g in gold)
+				lines.Add("gold " + g.Value + " " + g.Key);
+			foreach (KeyValuePair<string, Queue<int>> q in gifts)
+				foreach (int a in q.Value)
+					lines.Add("gift " + a + " " + q.Key);
+			File.WriteAllLines(file, lines);
 		}
 
 		public void Start()
@@ -89,7 +118,10 @@ namespace GoldServerStandIn
 		public void SetGold(string uuid, int value)
 		{
 			lock (sync)
+			{
 				gold[Key(uuid)] = value;
+				Save();
+			}
 		}
 
 		public void AddGift(string uuid, int amount)
@@ -100,6 +132,7 @@ namespace GoldServerStandIn
 				if (!gifts.TryGetValue(Key(uuid), out q))
 					gifts[Key(uuid)] = q = new Queue<int>();
 				q.Enqueue(amount);
+				Save();
 			}
 		}
 
@@ -219,7 +252,10 @@ namespace GoldServerStandIn
 						long n = (long)g + delta;
 						ok = n >= 0 && n <= int.MaxValue;
 						if (ok)
+						{
 							gold[uuid] = g = (int)n;
+							Save();
+						}
 					}
 					Log("cash " + uuid + " " + delta.ToString("+0;-0;0") + " " + Text(p, 216, 98) + (ok ? "" : " refused"));
 					return Reply(code, 17, ok, g);
@@ -233,7 +269,11 @@ namespace GoldServerStandIn
 						Log("buyrequest " + s.Uuid + " " + item + " refused");
 						return Reply(code, 9, false, 0);
 					}
-					s.Seq = Interlocked.Increment(ref lastSeq);
+					lock (sync)
+					{
+						s.Seq = ++lastSeq;
+						Save();
+					}
 					s.Amount = amount;
 					Log("buyrequest " + s.Uuid + " seq " + s.Seq + " " + item + " for " + amount);
 					return Reply(code, 9, true, s.Seq);
@@ -252,7 +292,10 @@ namespace GoldServerStandIn
 					{
 						g = GetGold(s.Uuid);
 						if (paid)
+						{
 							gold[Key(s.Uuid)] = g = (int)Math.Min(int.MaxValue, (long)g + s.Amount);
+							Save();
+						}
 					}
 					Log("buyresult " + s.Uuid + " seq " + seq + (paid ? " +" + s.Amount : " not paid, err " + BitConverter.ToInt32(p, 9)));
 					s.Seq = 0;
@@ -284,6 +327,8 @@ namespace GoldServerStandIn
 							sum += a;
 						if (sum != 0)	// the client's next gold sync overwrites its own addition with this balance
 							gold[Key(s.Uuid)] = (int)Math.Clamp(GetGold(s.Uuid) + sum, 0, int.MaxValue);
+						if (list.Count > 0)
+							Save();
 						Log("gift " + s.Uuid + " " + sum);
 					}
 					// no gift waiting: status 0, and the client goes on without a gift popup
