@@ -27,9 +27,9 @@ public sealed class Session : IDisposable
 	{
 		this.print = print ?? (s => { });
 		Engine.Reset();
-		Device.Reset();
 		Directory.CreateDirectory(dataDir);
 		Application.persistentDataPath = Path.GetFullPath(dataDir);
+		Device.Reset();
 		Environment.SetEnvironmentVariable("HOME", Application.persistentDataPath); // the device's personal folder (ScorePref)
 		Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Application.persistentDataPath); // what .NET on Linux answers for it
 		Screen.width = width;

@@ -1,9 +1,11 @@
 // Stand-in of the device's Java side (UnityEngine.AndroidJavaClass / AndroidJavaObject and the game's activity):
 // it answers the calls UnityToAndroid makes as the free Google edition of the game would. Ads, push, offerwall and
 // live calls do nothing but are recorded; the purchase dialog answers nothing (unpaid). The Java-to-Unity callbacks
-// are GameObject.SendMessage calls, which a test makes itself.
+// are GameObject.SendMessage calls, which a test makes itself. The push opt-in is kept in the file "Device" of the
+// data folder, as the phone keeps it across restarts.
 using System;
 using System.Collections.Generic;
+using System.IO;
 
 namespace UnityEngine
 {
@@ -18,7 +20,10 @@ namespace UnityEngine
 		public static bool PushAccepted;
 		public static readonly List<string> Calls = new List<string>();
 
-		public static void Reset() { UniqueId = "stand-in-device-0001"; PushAccepted = false; Calls.Clear(); }
+		static string FilePath { get { return Path.Combine(Application.persistentDataPath, "Device"); } }
+
+		// a fresh start of the device whose data folder is Application.persistentDataPath
+		public static void Reset() { UniqueId = "stand-in-device-0001"; PushAccepted = File.Exists(FilePath) && File.ReadAllText(FilePath) == "push 1"; Calls.Clear(); }
 
 		internal static object Answer(string method, object[] args, Type returns)
 		{
@@ -36,7 +41,7 @@ namespace UnityEngine
 				case "toString": return "UnityPlayerActivity (stand-in)";
 				case "GetNewsAppID": return "0";
 				case "isUserAcceptC2dm": return PushAccepted;
-				case "setUserAcceptC2dm": PushAccepted = (bool)args[0]; return null;
+				case "setUserAcceptC2dm": PushAccepted = (bool)args[0]; File.WriteAllText(FilePath, PushAccepted ? "push 1" : "push 0"); return null;
 				case "decode": return Convert.FromBase64String((string)args[0]);
 				case "gc": GC.Collect(); return null;
 			}
