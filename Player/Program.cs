@@ -2,7 +2,7 @@
 //   --level N|name   start level (default 0, the publisher splash)   --frames N   frames to run (0.02 s each; default 600)
 //   --input FILE     scripted touches and keys                       --screen WxH (default 480x320)
 //   --data DIR       the device's data folder                        --add CLASS[+CLASS]  a GameObject with those scripts in the level
-//   --log            print the game's Debug.Log
+//   --log            print the game's Debug.Log                      --device ID  the device id the Java side reports
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,7 +12,7 @@ public static class Program
 {
 	public static int Main(string[] args)
 	{
-		string level = "0", input = null, data = Path.Combine(Path.GetTempPath(), "sirdeath-device");
+		string level = "0", input = null, device = null, data = Path.Combine(Path.GetTempPath(), "sirdeath-device");
 		int frames = 600, width = 480, height = 320;
 		bool log = false;
 		List<string> add = new List<string>();
@@ -25,6 +25,7 @@ public static class Program
 				case "--input": input = args[++i]; break;
 				case "--data": data = args[++i]; break;
 				case "--add": add.Add(args[++i]); break;
+				case "--device": device = args[++i]; break;
 				case "--log": log = true; break;
 				case "--screen":
 					string[] wh = args[++i].Split('x');
@@ -35,6 +36,7 @@ public static class Program
 		}
 		using (Session session = new Session(data, width, height, log, Console.WriteLine))
 		{
+			if (device != null) Device.UniqueId = device;
 			int index;
 			if (!int.TryParse(level, out index)) index = Engine.LevelIndex(level);
 			if (Engine.LevelName(index) == null) { Console.Error.WriteLine("no level " + level); return 2; }

@@ -134,7 +134,8 @@ public sealed class Session : IDisposable
 	}
 
 	// the input file: "FRAME tap X Y", "FRAME down|move|up X Y", "FRAME key KEYCODE", "FRAME type TEXT",
-	// "FRAME pause|resume", "FRAME send OBJECT METHOD [ARG]" (the device's Java side calling the game), "FRAME show"
+	// "FRAME pause|resume", "FRAME send OBJECT METHOD [ARG]" (the device's Java side calling the game), "FRAME show",
+	// "FRAME server gold N|gift N|down|up" (the server stand-in: this device's balance, a gift queued for it, stop, start)
 	public void Script(IEnumerable<string> lines)
 	{
 		foreach (string raw in lines)
@@ -157,9 +158,24 @@ public sealed class Session : IDisposable
 				case "resume": At(f, () => Engine.ApplicationPause(false)); break;
 				case "send": string[] m = rest.Split(new[] { ' ' }, 3); At(f, () => GameObject.Find(m[0]).SendMessage(m[1], m.Length > 2 ? m[2] : "")); break;
 				case "show": At(f, () => print(Show())); break;
+				case "server": At(f, ServerLine(rest, line)); break;
 				default: throw new FormatException("input line: " + line);
 			}
 		}
+	}
+
+	// an input file's server line, done on its frame for the device id of that time
+	Action ServerLine(string what, string line)
+	{
+		string[] w = what.Split(' ');
+		switch (w[0])
+		{
+			case "gold": int gold = int.Parse(w[1]); return () => Server.SetGold(Device.UniqueId, gold);
+			case "gift": int gift = int.Parse(w[1]); return () => Server.AddGift(Device.UniqueId, gift);
+			case "down": return Server.Stop;
+			case "up": return Server.Start;
+		}
+		throw new FormatException("input line: " + line);
 	}
 
 	// what the screen would show: the GUI display list, the panels (where they are now), renderers and texts that a
