@@ -69,7 +69,7 @@ public static partial class Scenes
 		return panel;
 	}
 
-	// a camera for the UI kit's panels as the scenes set it: orthographic, a unit a pixel (what the code sets, where it does)
+	// a UI camera as its scene's inspector sets it (some scripts set it again): orthographic, one unit a pixel
 	static Camera Ortho(GameObject go)
 	{
 		go.camera.orthographic = true;
