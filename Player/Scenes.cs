@@ -69,6 +69,14 @@ public static partial class Scenes
 		return panel;
 	}
 
+	// a UI camera as its scene's inspector sets it (some scripts set it again): orthographic, one unit a pixel
+	static Camera Ortho(GameObject go)
+	{
+		go.camera.orthographic = true;
+		go.camera.orthographicSize = Screen.height / 2f;
+		return go.camera;
+	}
+
 	// a script that the scene holds switched off (its Awake still runs)
 	static T Disabled<T>(GameObject go) where T : Behaviour
 	{

@@ -22,14 +22,14 @@ public sealed class Session : IDisposable
 	readonly SortedDictionary<int, List<Action>> schedule = new SortedDictionary<int, List<Action>>();
 	readonly Action<string> print;
 
-	// A fresh start of the game's process: engine and game statics reset, data in dataDir
+	// A fresh start of the game's process: engine and game statics reset, data in dataDir (the server's state too)
 	public Session(string dataDir, int width = 480, int height = 320, bool log = false, Action<string> print = null)
 	{
 		this.print = print ?? (s => { });
 		Engine.Reset();
-		Device.Reset();
 		Directory.CreateDirectory(dataDir);
 		Application.persistentDataPath = Path.GetFullPath(dataDir);
+		Device.Reset();
 		Environment.SetEnvironmentVariable("HOME", Application.persistentDataPath); // the device's personal folder (ScorePref)
 		Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Application.persistentDataPath); // what .NET on Linux answers for it
 		Screen.width = width;
@@ -41,7 +41,7 @@ public sealed class Session : IDisposable
 		Resources.Folders.AddRange(ResourceFolders());
 		Scenes.Register();
 		Engine.LevelLoaded += (index, name) => { Loads.Add(name); this.print(string.Format("== frame {0}: level {1} \"{2}\" loaded", Frame, index, name)); };
-		Server = new GoldServer(ServerIp, ServerPort);
+		Server = new GoldServer(ServerIp, ServerPort, Path.Combine(Application.persistentDataPath, "GoldServer"));
 		Server.Start();
 	}
 
@@ -134,7 +134,8 @@ public sealed class Session : IDisposable
 	}
 
 	// the input file: "FRAME tap X Y", "FRAME down|move|up X Y", "FRAME key KEYCODE", "FRAME type TEXT",
-	// "FRAME pause|resume", "FRAME send OBJECT METHOD [ARG]" (the device's Java side calling the game), "FRAME show"
+	// "FRAME pause|resume", "FRAME send OBJECT METHOD [ARG]" (the device's Java side calling the game), "FRAME show",
+	// "FRAME server gold N|gift N|down|up" (the server stand-in: this device's balance, a gift queued for it, stop, start)
 	public void Script(IEnumerable<string> lines)
 	{
 		foreach (string raw in lines)
@@ -157,12 +158,28 @@ public sealed class Session : IDisposable
 				case "resume": At(f, () => Engine.ApplicationPause(false)); break;
 				case "send": string[] m = rest.Split(new[] { ' ' }, 3); At(f, () => GameObject.Find(m[0]).SendMessage(m[1], m.Length > 2 ? m[2] : "")); break;
 				case "show": At(f, () => print(Show())); break;
+				case "server": At(f, ServerLine(rest, line)); break;
 				default: throw new FormatException("input line: " + line);
 			}
 		}
 	}
 
-	// what the screen would show: the GUI display list, the visible panels and renderers, the texts
+	// an input file's server line, done on its frame for the device id of that time
+	Action ServerLine(string what, string line)
+	{
+		string[] w = what.Split(' ');
+		switch (w[0])
+		{
+			case "gold": int gold = int.Parse(w[1]); return () => Server.SetGold(Device.UniqueId, gold);
+			case "gift": int gift = int.Parse(w[1]); return () => Server.AddGift(Device.UniqueId, gift);
+			case "down": return Server.Stop;
+			case "up": return Server.Start;
+		}
+		throw new FormatException("input line: " + line);
+	}
+
+	// what the screen would show: the GUI display list, the panels (where they are now), renderers and texts that a
+	// camera of the level shows
 	public string Show()
 	{
 		StringBuilder b = new StringBuilder();
@@ -174,7 +191,7 @@ public sealed class Session : IDisposable
 			if (t == null || r.GetComponent<SysFontText>() != null) continue;
 			ImagePanel panel = r.GetComponent<ImagePanel>();
 			float alpha = r.sharedMaterial.GetColor("_TintColor").a;
-			b.AppendLine((panel != null ? string.Format("  panel {0} {1} tex {2}", r.name, panel.rect, t.name) : string.Format("  mesh {0} at {1} tex {2}", r.name, r.transform.position, t.name))
+			b.AppendLine((panel != null ? string.Format("  panel {0} {1} tex {2}", r.name, Placed(panel), t.name) : string.Format("  mesh {0} at {1} tex {2}", r.name, r.transform.position, t.name))
 				+ (alpha < 0.999f ? string.Format(" alpha {0:F2}", alpha) : ""));
 		}
 		foreach (SysFontText t in Visible<SysFontText>())
@@ -182,16 +199,37 @@ public sealed class Session : IDisposable
 		return b.ToString();
 	}
 
-	// shown: active, enabled, and not parked at z 1000 or y 100000 (how the game's panels and pause popup hide)
+	// a panel's rect where it is now (ImagePanel.Calc's placement undone): it may have moved since its layout
+	static Rect Placed(ImagePanel p)
+	{
+		Vector3 at = p.transform.position, size = p.transform.localScale;
+		return new Rect(at.x - size.x / 2 + p.screen_width / 2, p.screen_height / 2 - at.y - size.z / 2, size.x, size.z);
+	}
+
+	// shown: active, enabled, not parked at z 1000 (how the game's panels hide), and seen by an enabled camera
 	static IEnumerable<T> Visible<T>() where T : Component
 	{
+		Camera[] cameras = UnityEngine.Object.FindObjectsOfType(typeof(Camera)).Cast<Camera>().Where(c => c.enabled).ToArray();
 		foreach (T c in UnityEngine.Object.FindObjectsOfType(typeof(T)).Cast<T>())
 		{
 			Renderer r = c.GetComponent<Renderer>();
 			Behaviour bh = c as Behaviour;
-			if ((r != null && !r.enabled) || (bh != null && !bh.enabled) || c.transform.position.z >= 999f || Math.Abs(c.transform.position.y) >= 99999f) continue;
+			if ((r != null && !r.enabled) || (bh != null && !bh.enabled) || c.transform.position.z >= 999f || !cameras.Any(cam => Sees(cam, c))) continue;
 			yield return c;
 		}
+	}
+
+	// on a layer of the camera's culling mask and inside its view (a panel: any part of it); the game's cameras look
+	// along +z, unturned: the view is orthographicSize high, or fieldOfView wide in height at the object's depth
+	static bool Sees(Camera cam, Component c)
+	{
+		if ((cam.cullingMask & (1 << c.gameObject.layer)) == 0) return false;
+		Vector3 d = c.transform.position - cam.transform.position;
+		ImagePanel p = c.GetComponent<ImagePanel>();
+		Vector3 half = p == null ? Vector3.zero : p.transform.localScale / 2;
+		float h = cam.orthographic ? cam.orthographicSize : d.z * Mathf.Tan(cam.fieldOfView * Mathf.Deg2Rad / 2);
+		float w = h * cam.rect.width * Screen.width / (cam.rect.height * Screen.height);
+		return (cam.orthographic || d.z > 0) && Math.Abs(d.x) - half.x < w && Math.Abs(d.y) - half.z < h;
 	}
 
 	// the Resources folders of the game's three trees
