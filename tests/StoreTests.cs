@@ -24,6 +24,15 @@ public class StoreTests
 		return s;
 	}
 
+	// Back: the gold shop to the item shop, then the item shop to the stage select
+	static void BackOutOfTheGoldShop(Session s)
+	{
+		s.Key(KeyCode.Escape); s.Run(3);
+		Assert.Equal(1280, Camera.main.cullingMask);
+		s.Key(KeyCode.Escape);
+		Assert.True(s.RunUntil(() => s.Loads.Contains("stageselect"), 200));
+	}
+
 	[Fact]
 	public void UpgradesAnItemAndASkillWithServerGold()
 	{
@@ -152,10 +161,7 @@ public class StoreTests
 			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.End, 10));
 			Assert.Equal(200, s.Server.GetGold(Device.UniqueId));
 			Assert.Equal(200, CommonPref.GetInt("gold"));
-			s.Key(KeyCode.Escape); s.Run(3);	// the Back key listens again once the gold answer is consumed
-			Assert.Equal(1280, Camera.main.cullingMask);	// the gold shop back to the item shop
-			s.Key(KeyCode.Escape);
-			Assert.True(s.RunUntil(() => s.Loads.Contains("stageselect"), 200));
+			BackOutOfTheGoldShop(s);	// the Back key listens again once the gold answer is consumed
 		}
 	}
 
@@ -166,10 +172,7 @@ public class StoreTests
 		{
 			s.Tap(367, 22); s.Run(3);
 			Assert.Equal(1536, Camera.main.cullingMask);
-			s.Key(KeyCode.Escape); s.Run(3);
-			Assert.Equal(1280, Camera.main.cullingMask);
-			s.Key(KeyCode.Escape);
-			Assert.True(s.RunUntil(() => s.Loads.Contains("stageselect"), 200));
+			BackOutOfTheGoldShop(s);
 		}
 	}
 
