@@ -56,19 +56,19 @@ public class StoryTests
 		}
 	}
 
-	// a comic chosen by stage 7, and the one the last clear chooses: two pages each, then where its suffix leads
+	// a comic chosen by stage 7 (four pages), and the one the last clear chooses (two): its pages, then where its suffix leads
 	[Theory]
-	[InlineData("01_02_g", "game")]
-	[InlineData("05_03_m", "stageselect")]
-	public void AComicEndsAfterItsLastPageAndGoesWhereItsSuffixLeads(string comic, string level)
+	[InlineData("01_02_g", 4, "game")]
+	[InlineData("05_03_m", 2, "stageselect")]
+	public void AComicEndsAfterItsLastPageAndGoesWhereItsSuffixLeads(string comic, int pages, string level)
 	{
 		using (Session s = Host.Start(0))
 		{
 			storyControl story = Comic(s, comic);
 			Assert.Equal("story/image/area" + comic.Substring(0, 2) + "/" + comic.Substring(3, 2) + "/story" + comic.Substring(0, 5) + "_01", Page(0));
-			s.Tap(460, 160);
-			s.Run(80);
-			Assert.Equal(1, story.currentPage);
+			for (int i = 1; i < pages; i++) { s.Tap(460, 160); s.Run(80); }
+			Assert.Equal(pages - 1, story.currentPage);
+			Assert.EndsWith("_0" + pages, Page(0));
 			Assert.Equal("story/image/next", Page(7));
 			s.Tap(400, 300);
 			Assert.True(s.RunUntil(() => Application.loadedLevelName == level, 200));
