@@ -39,17 +39,25 @@ public class Gift
         ThreadStart ts = delegate
         {
             byte[] header = new byte[2];
-            byte[] body = new byte[10];
+            byte[] body;
             try
             {
                 Thread.Sleep(500);
+                int read;
                 do
                 {
                     if (o == "error")
                         return;
-                } while (networkStream.Read(header, 0, 2) != 2);
+                    read = networkStream.Read(header, 0, 2);
+                    if (read == 0)
+                    {
+                        o = "error";
+                        return;
+                    }
+                } while (read != 2);
 
                 short len = BitConverter.ToInt16(header, 0);
+                body = new byte[len - 2];
                 Debug.Log("message_length : " + len);
 
                 if (len - 2 == networkStream.Read(body, 0, len - 2))
