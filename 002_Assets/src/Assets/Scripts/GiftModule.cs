@@ -77,6 +77,7 @@ public class GiftModule : MonoBehaviour
             status = GiftStatus.Fail;
             return;
         }
+        new Thread(delegate () {
         if (resetEvent.WaitOne(30000))
         {
             ThreadStart ts = delegate
@@ -128,11 +129,11 @@ public class GiftModule : MonoBehaviour
                             reply = new byte[4];
                             if ( GoldSync.isKT )
                                 networkStream.ReadByte();
-                            networkStream.Read(reply, 0, 4);
+                            ReadFully(networkStream, reply, 4);
 
                             short message_len = (short)(BitConverter.ToInt16(reply, 0) - 4);
                             reply = new byte[message_len];
-                            networkStream.Read(reply, 0, message_len);
+                            ReadFully(networkStream, reply, message_len);
 
                             Debug.Log("Success" + message_len);
                             sumMoney = 0;
@@ -186,6 +187,19 @@ public class GiftModule : MonoBehaviour
         else
         {
             status = GiftStatus.Fail;
+        }
+        }).Start();
+    }
+
+    private static void ReadFully(NetworkStream stream, byte[] buffer, int count)
+    {
+        int offset = 0;
+        while (offset < count)
+        {
+            int read = stream.Read(buffer, offset, count - offset);
+            if (read <= 0)
+                throw new System.IO.IOException("Connection closed");
+            offset += read;
         }
     }
 }
