@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Globalization;
 using System.IO;
 using System.Security.Cryptography;
 using System.Text;
@@ -57,7 +58,7 @@ public class ScorePref {
                                 valueTable[values[1]] = int.Parse(values[2]);
                             }
                             else if(values[0] == "f") {
-                                valueTable[values[1]] = float.Parse(values[2]);
+                                valueTable[values[1]] = float.Parse(values[2], CultureInfo.InvariantCulture);
                             }
                         }
                     }
@@ -218,7 +219,7 @@ public class ScorePref {
                 else if(value is float) {
                     type = "f";
                 }
-                plainText += type + "," +  key + "," + value + System.Environment.NewLine;
+                plainText += type + "," +  key + "," + Convert.ToString(value, CultureInfo.InvariantCulture) + System.Environment.NewLine;
             }
  
             string cypher_text = Encrypt(plainText);
