@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -52,6 +53,19 @@ public class SaveTests
 			BinaryPref.Flush();
 			BinaryPref.Load(0);
 			Assert.Equal(2, BinaryPref.GetInt("NowStage"));
+		}
+	}
+
+	[Fact]
+	public void ASlotThatCannotBeReadComesBackFromItsBackup()
+	{
+		using (Session s = Host.Start(0))
+		{
+			SaveSlot(1, 4);
+			SaveSlot(1, 5);	// the flush keeps the file before it as the backup
+			File.WriteAllText(Path.Combine(Application.persistentDataPath, "SirDeath1"), "not a save");
+			BinaryPref.Load(1);
+			Assert.Equal(4, BinaryPref.GetInt("NowStage"));
 		}
 	}
 }

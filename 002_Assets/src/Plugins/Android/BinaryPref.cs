@@ -32,9 +32,7 @@ public class BinaryPref
 
 		private static string GetPath(int  i)
 		{
-			fileLocation = Path.Combine(directoryPath,fileName+i);
-
-			return fileLocation;
+			return Path.Combine(directoryPath,fileName+i);
 		}
 
 	
@@ -99,27 +97,20 @@ public class BinaryPref
 					
 					String plainText = Decrypt(cipherText);
 
-					string[] valuelist = plainText.Split(Environment.NewLine.ToCharArray());
-	
-					foreach(string nextValue in valuelist)
-					{
-						
-						string[] valueInfo = nextValue.Split(',');
-						
-						if(valueInfo.Length == 3)
-						{
-							
-							if(valueInfo[0] == "s")
-								valueTable[valueInfo[1]] = valueInfo[2];
-							else if(valueInfo[0] == "i")
-								valueTable[valueInfo[1]] = int.Parse(valueInfo[2]);
-							else if(valueInfo[0] == "f")
-								valueTable[valueInfo[1]] = float.Parse(valueInfo[2]);
-						}
-					}
+					ReadValues(plainText);
 				}
 				catch(System.Exception)
 				{
+					valueTable.Clear();
+					try
+					{
+						if(File.Exists(fileLocation + bak))
+							ReadValues(Decrypt(File.ReadAllText(fileLocation + bak)));
+					}
+					catch(System.Exception)
+					{
+						valueTable.Clear();
+					}
 				}
 			}
 			Verify(i);
@@ -139,6 +130,23 @@ public class BinaryPref
             }
         }
     }
+
+		private static void ReadValues(string plainText)
+		{
+			foreach(string nextValue in plainText.Split(Environment.NewLine.ToCharArray()))
+			{
+				string[] valueInfo = nextValue.Split(',');
+				if(valueInfo.Length == 3)
+				{
+					if(valueInfo[0] == "s")
+						valueTable[valueInfo[1]] = valueInfo[2];
+					else if(valueInfo[0] == "i")
+						valueTable[valueInfo[1]] = int.Parse(valueInfo[2]);
+					else if(valueInfo[0] == "f")
+						valueTable[valueInfo[1]] = float.Parse(valueInfo[2], System.Globalization.CultureInfo.InvariantCulture);
+				}
+			}
+		}
 
 		private static string Encrypt(String plain_text)
 		{	
@@ -435,7 +443,7 @@ public class BinaryPref
 					sb.Append(",");
 					sb.Append(key);
 					sb.Append(",");
-					sb.Append(value);
+					sb.Append(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture));
 					sb.Append(Environment.NewLine);
 				}
 				plainText = sb.ToString();
