@@ -5,6 +5,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Security.Cryptography;
 using System.IO;
+using System.Globalization;
 
 public class CommonPref
 {
@@ -116,12 +117,18 @@ public class CommonPref
 							else if(valueInfo[0] == "i")
 								valueTable[valueInfo[1]] = int.Parse(valueInfo[2]);
 							else if(valueInfo[0] == "f")
-								valueTable[valueInfo[1]] = float.Parse(valueInfo[2]);
+								valueTable[valueInfo[1]] = float.Parse(valueInfo[2], CultureInfo.InvariantCulture);
 						}
 					}
 				}
-				catch(System.Exception)
+				catch(System.Exception e)
 				{
+					errorTrace = e.ToString();
+					if(!String.IsNullOrEmpty(cipherText) && cipherText.Trim().Length != 0)
+					{
+						valueTable.Clear();
+						return;
+					}
 				}
                 Verify();
 			}
@@ -406,7 +413,7 @@ public class CommonPref
 					sb.Append(",");
 					sb.Append(key);
 					sb.Append(",");
-					sb.Append(value);
+					sb.Append(Convert.ToString(value, CultureInfo.InvariantCulture));
 					sb.Append(Environment.NewLine);
 				}
 				plainText = sb.ToString();
