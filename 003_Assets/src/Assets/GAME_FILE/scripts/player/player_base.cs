@@ -479,7 +479,7 @@ public partial class player_base :MonoBehaviour {
 			else if(!fire1 &&  readyaction1 != "fast_attack")
 				readyaction1 = "f1_s";
 		}
-		else
+		else if(AI_attack != 0)
 		{
 			if(readyaction1 != "null" && readyaction1 != "fast_attack")
 			{
@@ -572,7 +572,7 @@ public partial class player_base :MonoBehaviour {
 			else if(readyaction1 != "fast_attack") 	
 				readyaction1 = "f2_s";
 		}
-		else
+		else if(AI_attack != 2)
 		{
 			if(readyaction2 != "null" && readyaction2 != "fast_attack")
 			{
