@@ -118,7 +118,7 @@ public class StoreLocale : MonoBehaviour	{
 		time_plus_item		 				= languageTable.GetName("time_plus_item");
 		blowup_probability	 		= languageTable.GetName("blowup_probability");
 		life_plus_item		 		= languageTable.GetName("life_plus_item");
-		buy_number			 			= languageTable.GetName("changed_item");
+		buy_number			 			= languageTable.GetName("buy_number");
 		current_keep_number	 = languageTable.GetName("current_keep_number");
 		
 		gunName = new string[] {	"LGN-1",	"LGN-2",	"LGN-3",	"LGN-4",	"BG-GN1", 	"G-GN1",
