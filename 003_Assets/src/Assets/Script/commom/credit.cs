@@ -225,6 +225,7 @@ public class credit : MonoBehaviour
                 else
                 {
                     LevelUpdate();
+                    bContinueSelect = true;
                     Application.LoadLevel(2);
                 }
             }
