@@ -11,10 +11,11 @@ using System.Collections;
 	{
 		public virtual void AI_Mod ()
 		{
-			if(fAI_Time_Count <= fAI_If_time)
+			fAI_Time_Count += Time.deltaTime;
+			if(fAI_Time_Count >= fAI_If_time)
 			{
 				fAI_Time_Count = 0;
-				if (enemy_all_base [AI_Target_count].im_super) {
+				if (enemy_all_base [AI_Target_Index [AI_Target_count]].im_super) {
 					if (bDgaeTest) {
 						bDgaeTest = false;
 						AI_Attack_Select (1);
@@ -37,7 +38,7 @@ using System.Collections;
 						aa = UnityEngine.Random.Range (3, 8);
 					else
 						aa = UnityEngine.Random.Range (3, 6);
-					if (enemy_all_base [AI_Target_count].showright) {
+					if (enemy_all_base [AI_Target_Index [AI_Target_count]].showright) {
 						press_right = false;
 						press_left = true;
 					} else {
