@@ -2576,11 +2576,11 @@ public class enemy_base : MonoBehaviour
                     {
                         enemy_base myScript = zombieList[i];
 
-                        if (myScript)
+                        if (myScript && !myScript.dead)
                         {
                             myScript.defence = false;
                             myScript.fVital = -1;
-                            myScript.hurt_enemy(-1);
+                            myScript.hurt_enemy(myScript.fArmor);
                         }
                     }
                 }
@@ -3091,6 +3091,8 @@ public class enemy_base : MonoBehaviour
                             this.my_transform.position = _position2;
                         }
 
+                        damage = 0;
+
                         if (this.fVital <= 0)
                         {
                             this.SetSuper(false);
@@ -3143,6 +3145,8 @@ public class enemy_base : MonoBehaviour
                                         this.my_transform.position = _position2;
                                     }
 
+                                    damage = 0;
+
                                     if (this.fVital <= 0)
                                     {
                                         this.SetSuper(false);
@@ -3192,6 +3196,8 @@ public class enemy_base : MonoBehaviour
                                     _position2.y = _y;
                                     this.my_transform.position = _position2;
                                 }
+
+                                damage = 0;
 
                                 if (this.fVital <= 0)
                                 {
