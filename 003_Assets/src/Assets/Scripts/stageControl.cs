@@ -2265,6 +2265,7 @@ public class stageControl : MonoBehaviour
 			    player_main_script.enemy_all_base[spawn_ready_number].shadow1.transform.localScale  = 
 				new Vector3( sNormalData[_nArray].vShadow.y, sNormalData[_nArray].vShadow.z, sNormalData[_nArray].vShadow.w ); 
 				
+			    player_main_script.enemy_all_base[spawn_ready_number].bCreate_me = true;
 			    spawn = true;
 			    recall_enemy_live ++; 
 			}
