@@ -274,7 +274,7 @@ public class ProfileControl : MonoBehaviour
 		if(upRect.isGenerated == true && isDelete == false && System.Convert.ToBoolean(isNewGame) == false)
 		{
 			audioPool.PlayFxM("click");
-			
+			BinaryPref.Load(2);
 			isGoStage = true;
 		}
 		upRect.TouchLast();
