@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -301,13 +302,13 @@ public class new_ani_effect : MonoBehaviour
 					}
 					
 					//size
-					status_me.localScale = new Vector3(float.Parse(split[1]),1,float.Parse(split[2]));
+					status_me.localScale = new Vector3(float.Parse(split[1], CultureInfo.InvariantCulture),1,float.Parse(split[2], CultureInfo.InvariantCulture));
 					
 					
 					if(bIsDamage == false)
 					{
-						myMaterial.mainTextureScale = new Vector2(float.Parse(split[3]),float.Parse(split[4]));
-						myMaterial.mainTextureOffset = new Vector2(float.Parse(split[5]),float.Parse(split[6]));
+						myMaterial.mainTextureScale = new Vector2(float.Parse(split[3], CultureInfo.InvariantCulture),float.Parse(split[4], CultureInfo.InvariantCulture));
+						myMaterial.mainTextureOffset = new Vector2(float.Parse(split[5], CultureInfo.InvariantCulture),float.Parse(split[6], CultureInfo.InvariantCulture));
 					}
 					
 					
