@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -120,8 +121,8 @@ public class screen_effect : MonoBehaviour
 					
 					//===
 					my_transform.renderer.material.SetColor("_TintColor",
-                                         new Color(float.Parse(split[1]),float.Parse(split[2]),
-                                                     float.Parse(split[3]),float.Parse(split[4])));
+                                         new Color(float.Parse(split[1], CultureInfo.InvariantCulture),float.Parse(split[2], CultureInfo.InvariantCulture),
+                                                     float.Parse(split[3], CultureInfo.InvariantCulture),float.Parse(split[4], CultureInfo.InvariantCulture)));
 					
 					//sound
 					if(split[0]=="s0")
