@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Xml;
 using UnityEngine;
 using UnityScript.Lang;
@@ -23,7 +24,7 @@ public class XML_Read : MonoBehaviour
 		int fileNumber = UnityEngine.Random.Range(1, 31);
 		fileNumber = 1;
 		string fileSuffix = string.Empty + fileNumber;
-		XmlTextReader xmlTextReader = (XmlTextReader)XmlReader.Create("Assets/Resources/infoEnemy.xml");
+		XmlTextReader xmlTextReader = new XmlTextReader(new StringReader(((TextAsset)Resources.Load("infoEnemy")).text));
 		int enemyType = default(int);
 		EnemyData1 enemyData = new EnemyData1();
 		string[] values = null;
