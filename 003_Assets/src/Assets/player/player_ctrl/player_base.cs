@@ -302,7 +302,7 @@ public partial class player_base : MonoBehaviour {
         fMgun_StunChance = BinaryPref.GetFloat("machinegun_sturn");
 
 
-        BinaryPref.SetFloat("hp_total", hp_total);
+        BinaryPref.SetFloat("hp_total", hp_total - BinaryPref.GetFloat("hp_basic"));
 
         hp_now = hp_total;
         stage_gui.hp_total = hp_total;
