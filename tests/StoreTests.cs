@@ -140,19 +140,26 @@ public class StoreTests
 		}
 	}
 
+	// the gold shop's free cash: the offerwall, then back to the store where the popup waits for the device's answer
+	static CPIPopup BackFromTheOfferwall(Session s)
+	{
+		s.Tap(367, 22); s.Run(3);
+		s.Tap(25, 25);
+		Assert.True(s.RunUntil(() => Application.loadedLevelName == "cpiview", 10));
+		s.Run(10);
+		GameObject.Find("AndroidToUnity").SendMessage("onGameResume", "");
+		Assert.True(s.RunUntil(() => Application.loadedLevelName == "stores", 100));
+		CPIPopup cpi = View().GetComponent<CPIPopup>();
+		Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.Ready, 10));
+		return cpi;
+	}
+
 	[Fact]
 	public void FreeCashGoesToTheOfferwallAndItsRewardIsShownBack()
 	{
 		using (Session s = Open(100))
 		{
-			s.Tap(367, 22); s.Run(3);
-			s.Tap(25, 25);
-			Assert.True(s.RunUntil(() => Application.loadedLevelName == "cpiview", 10));
-			s.Run(10);
-			GameObject.Find("AndroidToUnity").SendMessage("onGameResume", "");
-			Assert.True(s.RunUntil(() => Application.loadedLevelName == "stores", 100));
-			CPIPopup cpi = View().GetComponent<CPIPopup>();
-			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.Ready, 10));
+			CPIPopup cpi = BackFromTheOfferwall(s);
 			GameObject.Find("AndroidToUnity").SendMessage("onGetGift", "100");
 			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.ActivePop, 1000));
 			Assert.Equal("You received 100 gold!", Text("cpiPopText"));
@@ -162,6 +169,21 @@ public class StoreTests
 			Assert.Equal(200, s.Server.GetGold(Device.UniqueId));
 			Assert.Equal(200, CommonPref.GetInt("gold"));
 			BackOutOfTheGoldShop(s);	// the Back key listens again once the gold answer is consumed
+		}
+	}
+
+	[Fact]
+	public void AnOfferwallWithNoRewardSaysSoAndTheShopGoesOn()
+	{
+		using (Session s = Open(100))
+		{
+			CPIPopup cpi = BackFromTheOfferwall(s);
+			GameObject.Find("AndroidToUnity").SendMessage("onGetGiftFailed", "NoMission");
+			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.ActivePop, 100));
+			Assert.Equal("No gold was received.", Text("cpiPopText"));
+			s.Tap(371, 119);
+			Assert.True(s.RunUntil(() => cpi.cpiState == CPIState.End, 10));
+			Assert.Equal(100, s.Server.GetGold(Device.UniqueId));
 		}
 	}
 

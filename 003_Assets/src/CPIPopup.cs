@@ -487,6 +487,10 @@ public class CPIPopup : MonoBehaviour
 			//보상 실패 - 미션을 다 수행하지 않음
 		case CPIResultState.FAIL:
 			Debug.Log("CPIError");
+
+			success = false;
+			cpiState = CPIState.Wait;
+			requestFlag = true;
 			break;
 		}
 	}
