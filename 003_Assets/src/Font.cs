@@ -64,6 +64,8 @@ public class BOLDFONT
 
 	public virtual void ShowFontBold(Rect _position, string _text)
 	{
+		Color _prevColor = Mystyle.normal.textColor;
+
 		Mystyle.normal.textColor = outColor;
 		
 		_position.x -= 2;
@@ -84,6 +86,7 @@ public class BOLDFONT
 		
 		Mystyle.normal.textColor = inColor;
 		GUI.Label(_position, _text, Mystyle);
+		Mystyle.normal.textColor = _prevColor;
 		Mystyle = MybackupStyle;
 	}
 }
