@@ -71,7 +71,7 @@ public class GameMemu : MonoBehaviour
 		acMusic_source = Resources.Load ("other/music/13-trak_invaders-the_music_box", typeof(AudioClip)) as AudioClip;
 		acSound_source = Resources.Load ("other/gun_sound/shotgun", typeof(AudioClip)) as AudioClip;
 		acClick_sound = Resources.Load ("sound/effect/click2", typeof(AudioClip)) as AudioClip;
-		asBgMusic = Resources.Load ("other/music/BgMusic", typeof(AudioSource)) as AudioSource;
+		asBgMusic = Instantiate (Resources.Load ("other/music/BgMusic", typeof(AudioSource))) as AudioSource;
 		asBgMusic.clip = this.acMusic_source;
 		asBgMusic.audio.volume = PlayerPrefs.GetInt ("Music_level") * 0.16f;
 		asBgMusic.audio.Play ();
