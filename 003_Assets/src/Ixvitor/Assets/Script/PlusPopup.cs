@@ -120,7 +120,7 @@ public class PlusPopup : MonoBehaviour
 		}
 		
 		if (plusPopState == PlusPopState.ShowPop){
-			ShowPop();
+			if(!ShowPop() && activePop) plusPopState = PlusPopState.ActivePop;
 		}
 		
 		else if(plusPopState == PlusPopState.ActivePop) 
