@@ -24,14 +24,14 @@ public partial class s1_gui : MonoBehaviour
                     GUI.DrawTexture(new Rect(Screen.width - 100 * fIPadSacle.x, Screen.height / 2 - 7 * fIPadSacle.y + Resolution_Pos.y, 85 * fIPadSacle.x, 14 * fIPadSacle.y), txTarget_R);
             if (bTarget_show[3])
                 if (bTarget_Left[3])
-                    GUI.DrawTexture(new Rect(5 * fIPadSacle.x, Screen.height / 2 - 7 * fIPadSacle.y + Resolution_Pos.y, 85 * fIPadSacle.x, 14 * fIPadSacle.y), txTarget_L);
+                    GUI.DrawTexture(new Rect(5 * fIPadSacle.x, Screen.height / 2 + 13 * fIPadSacle.y + Resolution_Pos.y, 85 * fIPadSacle.x, 14 * fIPadSacle.y), txTarget_L);
                 else
-                    GUI.DrawTexture(new Rect(Screen.width - 100 * fIPadSacle.x, Screen.height / 2 - 7 * fIPadSacle.y + Resolution_Pos.y, 85 * fIPadSacle.x, 14 * fIPadSacle.y), txTarget_R);
+                    GUI.DrawTexture(new Rect(Screen.width - 100 * fIPadSacle.x, Screen.height / 2 + 13 * fIPadSacle.y + Resolution_Pos.y, 85 * fIPadSacle.x, 14 * fIPadSacle.y), txTarget_R);
             if (bTarget_show[4])
                 if (bTarget_Left[4])
-                    GUI.DrawTexture(new Rect(5 * fIPadSacle.x, Screen.height / 2 - 7 * fIPadSacle.y + Resolution_Pos.y, 85 * fIPadSacle.x, 14 * fIPadSacle.y), txTarget_L);
+                    GUI.DrawTexture(new Rect(5 * fIPadSacle.x, Screen.height / 2 - 67 * fIPadSacle.y + Resolution_Pos.y, 85 * fIPadSacle.x, 14 * fIPadSacle.y), txTarget_L);
                 else
-                    GUI.DrawTexture(new Rect(Screen.width - 100 * fIPadSacle.x, Screen.height / 2 - 7 * fIPadSacle.y + Resolution_Pos.y, 85 * fIPadSacle.x, 14 * fIPadSacle.y), txTarget_R);
+                    GUI.DrawTexture(new Rect(Screen.width - 100 * fIPadSacle.x, Screen.height / 2 - 67 * fIPadSacle.y + Resolution_Pos.y, 85 * fIPadSacle.x, 14 * fIPadSacle.y), txTarget_R);
         }
     }
     public virtual void Show_TargetPosLabel()
