@@ -31,6 +31,7 @@ public class AudioPoolManager : MonoBehaviour
     private Action fade;
     private float fadeTime;
     private AudioSource fxControlSource;
+    private List<AudioSource> pausedSources = new List<AudioSource>();
     float bgmVolume = 1f;
     string bgmPath = "BGM";
     public bool challenge_mode;
@@ -180,6 +181,7 @@ public class AudioPoolManager : MonoBehaviour
         if (fadeTime >fadeInTime)
         {
             backgroundSource.volume = 0.5f;
+            isFade = false;
         }
         else
             backgroundSource.volume = (fadeTime / fadeInTime) * 0.5f;
@@ -192,6 +194,7 @@ public class AudioPoolManager : MonoBehaviour
         if (fadeTime > fadeOutTime)
         {
             backgroundSource.volume = 0.0f;
+            isFade = false;
         }
         else
         {
@@ -419,6 +422,7 @@ public class AudioPoolManager : MonoBehaviour
                 {
                     source.clip = clip;
                     source.volume = 1f;
+                    source.enabled = true;
                     source.Play();
                     playingQueue.RemoveAt(i);
                     playingQueue.Insert(0, source);
@@ -465,6 +469,7 @@ public class AudioPoolManager : MonoBehaviour
                 {
                     source.clip = clip;
                     source.volume = 1;
+                    source.enabled = true;
                     source.Play();
                     playingQueue.RemoveAt(i);
                     playingQueue.Insert(0, source);
@@ -504,6 +509,7 @@ public class AudioPoolManager : MonoBehaviour
             if (source.isPlaying)
             {
                 source.Pause();
+                pausedSources.Add(source);
             }
         }
     }
@@ -519,8 +525,10 @@ public class AudioPoolManager : MonoBehaviour
         foreach (AudioSource source in playingQueue)
         {
             source.mute = !isOnFx;
-            source.Play();
+            if (pausedSources.Contains(source))
+                source.Play();
         }
+        pausedSources.Clear();
     }
 
     public virtual void PlayBacGameOverBackground()
