@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 
 [Serializable]
@@ -112,8 +113,8 @@ public class AuraPlayer : MonoBehaviour
 			var save = myTransform.rotation;
 			save.eulerAngles = result;
 			myTransform.rotation = save;
-			ani_data[0] = "1.0" + ",n," + width + "," + height + "," + up + "," + down;
-			ani_data[1] = "1.0" + ",n," + width + "," + height + "," + up + "," + down;
+			ani_data[0] = "1.0" + ",n," + width.ToString(CultureInfo.InvariantCulture) + "," + height.ToString(CultureInfo.InvariantCulture) + "," + up.ToString(CultureInfo.InvariantCulture) + "," + down.ToString(CultureInfo.InvariantCulture);
+			ani_data[1] = "1.0" + ",n," + width.ToString(CultureInfo.InvariantCulture) + "," + height.ToString(CultureInfo.InvariantCulture) + "," + up.ToString(CultureInfo.InvariantCulture) + "," + down.ToString(CultureInfo.InvariantCulture);
 		}
 
 		ani_frame = new Frame[ani_data.Length];
@@ -123,7 +124,7 @@ public class AuraPlayer : MonoBehaviour
 			var temp = ani_data [i].Split (new char[]{ ',' });
 			var frame = new Frame ();
 			var value = frame;
-			value.time = System.Convert.ToSingle (temp [0]);
+			value.time = System.Convert.ToSingle (temp [0], CultureInfo.InvariantCulture);
 			var effect = temp [1];
 
 			if (effect == "n")
@@ -145,8 +146,8 @@ public class AuraPlayer : MonoBehaviour
 				}
 			}
 
-			value.scale = new Vector2 (System.Convert.ToSingle (temp [2]), System.Convert.ToSingle (temp [3]));
-			value.offset = new Vector2 (System.Convert.ToSingle (temp [4]), System.Convert.ToSingle (temp [5]));
+			value.scale = new Vector2 (System.Convert.ToSingle (temp [2], CultureInfo.InvariantCulture), System.Convert.ToSingle (temp [3], CultureInfo.InvariantCulture));
+			value.offset = new Vector2 (System.Convert.ToSingle (temp [4], CultureInfo.InvariantCulture), System.Convert.ToSingle (temp [5], CultureInfo.InvariantCulture));
 			ref Frame template = ref ani_frame [i];
 			template = value;
 		}
