@@ -159,8 +159,7 @@ public class Shield_effect : MonoBehaviour
 							Vector3 p_pos = new Vector3 ();
 							Quaternion p_rot = new Quaternion ();
 
-							attack_power *= player_armor;
-							stage_gui.Update_Hp(-attack_power);
+							stage_gui.Update_Hp(-(attack_power * player_armor));
 							playerbase.hurt_little();
 							playerbase.some_power("shield");
 
