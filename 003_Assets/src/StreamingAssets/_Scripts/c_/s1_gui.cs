@@ -248,13 +248,13 @@ public partial class s1_gui : MonoBehaviour
 
     public virtual void PauseSetting(string str)
     {
-        if (!String.IsNullOrEmpty("true"))
+        if (str == "true")
         {
             OnApplicationPause(true);
         }
         else
         {
-            if (!String.IsNullOrEmpty("false"))
+            if (str == "false")
             {
                 OnApplicationPause(false);
             }
