@@ -98,6 +98,7 @@ public static partial class Scenes
 		autoShell = Effect("auto_bullet", null, typeof(drop_sound));
 		shotgunShell = Effect("shotgun_bullet", null, typeof(drop_sound));
 		bloodSplash = Effect("blood_effect", null, typeof(ani_effect), typeof(auto_eff));
+		bloodSplash.GetComponent<ani_effect>().bImBlood = true;
 		auto_eff splash = bloodSplash.GetComponent<auto_eff>();
 		splash.ani_frame_time = new[] { 0.05f, 0.05f, 0.05f, 0.05f };
 		splash.ani_frame_data = new string[4];

@@ -41,7 +41,7 @@ public class ani_effect : MonoBehaviour
             ani_script.ani_frame_data[2] = "n,0.05,0.05,0.35,0.75";
             ani_script.ani_frame_data[3] = "n,0.05,0.05,0.4,0.75";
         }
-        else
+        else if (bImBlood)
         {
             Blood_ani_data[0] = "null";
             Blood_ani_data[1] = "n,0.05,0.05,0.3,0.798";
