@@ -194,11 +194,10 @@ public class GUIList {
 		
 		//GUI Reset///////////////////////////////
 		//button sample not using => reset
-		nowIndex = 0;
 		
 		if(nowIndex < index && nowIndex > 0){
 			//reset button
-			for(int i=nowIndex-1; i<=index-1; i++)
+			for(int i=nowIndex; i<=index-1; i++)
 				ResetOne(i);
 			
 			//next useMax index add 
@@ -211,11 +210,10 @@ public class GUIList {
 		
 		//GUI Text Reset//////////////////////////
 		//text sample not using => reset
-		nowTextIndex = 0;
 		
 		if(nowTextIndex < textIndex && nowTextIndex > 0){
 			//reset text
-			for(int i=nowTextIndex-1; i<=textIndex-1; i++)
+			for(int i=nowTextIndex; i<=textIndex-1; i++)
 				ResetTextOne(i);
 			
 			//next useMax index add 
@@ -235,7 +233,7 @@ public class GUIList {
 	{ 
 		list[nowIndex].localPosition = new Vector3(list[nowIndex].localPosition.x, 
 												   depth, 
-												   list[nowIndex].localPosition.y);
+												   list[nowIndex].localPosition.z);
 	}
 	
 	//Rotation Y to Angle
@@ -265,7 +263,7 @@ public class GUIList {
 	
 	//Reset Text
 	public virtual void ResetTextOne(int _index) {
-		list[_index].localPosition = new Vector3( Screen.width * 2 , 0, Screen.height * 2);
+		textList[_index].transform.localPosition = new Vector3( Screen.width * 2 , 0, Screen.height * 2);
 	}
 	
 	//GUI ReSetting, touch Move
