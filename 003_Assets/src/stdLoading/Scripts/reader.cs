@@ -114,6 +114,7 @@ public class StoryReader : MonoBehaviour
 	/// </param>
     public virtual int GetCount(int page)
     {
+        count = 0;
         if(count == 0){
 			int length 				= storyDataList.Length;	
 			for(int i=0; i<length; i++) {
