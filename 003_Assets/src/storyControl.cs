@@ -226,6 +226,7 @@ public class storyControl : MonoBehaviour {
 		else if(nodeStrs[2] == "m")nextStage = GAMEINDEX.stage;
 		
 		nNow_Page = 1;
+		nNow_Stage = (nNow_Stage !=0)?nNow_Stage:1; // newbie
 		language = PlayerPrefs.GetString("Language");
 		SetMentData();
 		storyMentData = storyReader.GetStoryData(currentPage +1);
