@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -81,6 +82,27 @@ public class GameTests
 			Assert.True(WaitClock(s, () => g.nGame_MinTime == minutes - 1 && g.nGame_SecTime == 59));
 			Assert.Empty(Engine.Errors);
 		}
+	}
+
+	[Fact]
+	public void AStageReadsItsDataAlikeOnADeviceWithDecimalCommas()
+	{
+		CultureInfo device = CultureInfo.CurrentCulture, comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+		comma.NumberFormat.NumberDecimalSeparator = ",";
+		comma.NumberFormat.NumberGroupSeparator = ".";
+		CultureInfo.CurrentCulture = comma;
+		try
+		{
+			using (Session s = Stage(2))
+			{
+				Fight(s);
+				BinaryPref.Load(0);
+				Assert.Equal(1.1f, BinaryPref.GetFloat("critical"));	// as the slot was saved
+				Assert.Equal(1.5f, Hitman.enemy_all_base[0].killground);	// the boss, infoEnemy_5's 1.5
+				Assert.Empty(Engine.Errors);
+			}
+		}
+		finally { CultureInfo.CurrentCulture = device; }
 	}
 
 	[Fact]

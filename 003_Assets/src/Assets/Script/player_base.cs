@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Globalization;
 
 public partial class player_base : MonoBehaviour {
 
@@ -528,7 +529,7 @@ public partial class player_base : MonoBehaviour {
 					templength -= 1;
 				}
 				else if(templength == 1){
-					ani_payer_script.ani_total = (int)float.Parse(parts[i]);
+					ani_payer_script.ani_total = (int)float.Parse(parts[i], CultureInfo.InvariantCulture);
 					datatype = "frame_time";
 					templength = -1;
 				}
@@ -537,21 +538,21 @@ public partial class player_base : MonoBehaviour {
 			else if(datatype == "frame_time") {
 				if(templength == -1)templength -= 1;
 				else if(templength == -2){
-					ani_payer_script.ani_frame_time = new float[(int)float.Parse(parts[i])];
-					reampart_num = (int)float.Parse(parts[i]);
+					ani_payer_script.ani_frame_time = new float[(int)float.Parse(parts[i], CultureInfo.InvariantCulture)];
+					reampart_num = (int)float.Parse(parts[i], CultureInfo.InvariantCulture);
 					templength = 0;
 				}
 				else if(templength >= 0){
 					if(templength != reampart_num){
 						if(templength == 0){
-							if(float.Parse(parts[i]) >= 1){
+							if(float.Parse(parts[i], CultureInfo.InvariantCulture) >= 1){
 								ani_payer_script.ani_frame_time[templength] = 1;
 							}
 							else{
-								ani_payer_script.ani_frame_time[templength] = float.Parse(parts[i]);
+								ani_payer_script.ani_frame_time[templength] = float.Parse(parts[i], CultureInfo.InvariantCulture);
 							}
 						}
-						else ani_payer_script.ani_frame_time[templength] = float.Parse(parts[i]);
+						else ani_payer_script.ani_frame_time[templength] = float.Parse(parts[i], CultureInfo.InvariantCulture);
 						templength += 1;
 					}
 					else{
@@ -563,8 +564,8 @@ public partial class player_base : MonoBehaviour {
 			
 			else if(datatype == "frame_data") {
 				if(templength == -1){
-					ani_payer_script.ani_frame_data = new string[(int)float.Parse(parts[i])];
-					reampart_num = (int)float.Parse(parts[i]);
+					ani_payer_script.ani_frame_data = new string[(int)float.Parse(parts[i], CultureInfo.InvariantCulture)];
+					reampart_num = (int)float.Parse(parts[i], CultureInfo.InvariantCulture);
 					templength = 0;
 				}
 				else if(templength >= 0){

@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityScript.Lang;
+using System.Globalization;
 
 [System.Serializable]
 public class enemy_base : MonoBehaviour
@@ -4962,7 +4963,7 @@ public class enemy_base : MonoBehaviour
                 }
                 else if (skill_reader_number == 1)
                 {
-                    ani_enemy_script.ani_total = (int)float.Parse(strArr[i]);
+                    ani_enemy_script.ani_total = (int)float.Parse(strArr[i], CultureInfo.InvariantCulture);
                     skill_reader_type = "frame_time";
                     skill_reader_number = -1;
                 }
@@ -4976,8 +4977,8 @@ public class enemy_base : MonoBehaviour
                 else if (skill_reader_number == -2)
                 {
                     ani_enemy_script.ani_frame_time
-                        = new float[(int)float.Parse(strArr[i])];
-                    j = (int)float.Parse(strArr[i]);
+                        = new float[(int)float.Parse(strArr[i], CultureInfo.InvariantCulture)];
+                    j = (int)float.Parse(strArr[i], CultureInfo.InvariantCulture);
                     skill_reader_number = 0;
                 }
                 else if (skill_reader_number >= 0)
@@ -4991,16 +4992,16 @@ public class enemy_base : MonoBehaviour
                     {
                         if (skill_reader_number == 0)
                         {
-                            if (float.Parse(strArr[i]) >= 1)
+                            if (float.Parse(strArr[i], CultureInfo.InvariantCulture) >= 1)
                                 ani_enemy_script.ani_frame_time[skill_reader_number] = 1;
                             else
                                 ani_enemy_script.ani_frame_time[skill_reader_number]
-                                      = float.Parse(strArr[i]);
+                                      = float.Parse(strArr[i], CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             ani_enemy_script.ani_frame_time[skill_reader_number]
-                                  = float.Parse(strArr[i]);
+                                  = float.Parse(strArr[i], CultureInfo.InvariantCulture);
                         }
 
                         skill_reader_number = skill_reader_number + 1;
@@ -5012,8 +5013,8 @@ public class enemy_base : MonoBehaviour
                 if (skill_reader_number == -1)
                 {
                     ani_enemy_script.ani_frame_data
-                        = new string[(int)float.Parse(strArr[i])];
-                    j = (int)float.Parse(strArr[i]);
+                        = new string[(int)float.Parse(strArr[i], CultureInfo.InvariantCulture)];
+                    j = (int)float.Parse(strArr[i], CultureInfo.InvariantCulture);
                     skill_reader_number = 0;
                 }
                 else if (skill_reader_number >= 0)

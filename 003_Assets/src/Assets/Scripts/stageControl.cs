@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Collections;
 using System;
+using System.Globalization;
 using System.Collections.Generic;
 using System.Xml;
 using System.IO;
@@ -301,7 +302,7 @@ public class stageControl : MonoBehaviour
 				if( !isSkip ) 
 				{
 					s_NormalString_Abiliy = xmlReader.Value.Split(","[0]);
-					data.vColor = new Vector4( float.Parse( s_NormalString_Abiliy[0] ), float.Parse( s_NormalString_Abiliy[1] ), Single.Parse( s_NormalString_Abiliy[2] ), Single.Parse( s_NormalString_Abiliy[3] ) );								
+					data.vColor = new Vector4( float.Parse( s_NormalString_Abiliy[0], CultureInfo.InvariantCulture ), float.Parse( s_NormalString_Abiliy[1], CultureInfo.InvariantCulture ), Single.Parse( s_NormalString_Abiliy[2], CultureInfo.InvariantCulture ), Single.Parse( s_NormalString_Abiliy[3], CultureInfo.InvariantCulture ) );								
 				}
 				xmlReader.ReadString();				
 			}
@@ -311,7 +312,7 @@ public class stageControl : MonoBehaviour
 				if( !isSkip ) 
 				{
 					s_NormalString_Abiliy = xmlReader.Value.Split(","[0]);
-					data.vScale = new Vector3( float.Parse( s_NormalString_Abiliy[0] ), float.Parse( s_NormalString_Abiliy[1] ), Single.Parse( s_NormalString_Abiliy[2] ) );
+					data.vScale = new Vector3( float.Parse( s_NormalString_Abiliy[0], CultureInfo.InvariantCulture ), float.Parse( s_NormalString_Abiliy[1], CultureInfo.InvariantCulture ), Single.Parse( s_NormalString_Abiliy[2], CultureInfo.InvariantCulture ) );
 				}
 				xmlReader.ReadString();
 			}
@@ -321,44 +322,44 @@ public class stageControl : MonoBehaviour
 				if( !isSkip ) 
 				{
 					s_NormalString_Abiliy = xmlReader.Value.Split(","[0]);
-					data.vShadow = new Vector4( float.Parse( s_NormalString_Abiliy[0] ), float.Parse( s_NormalString_Abiliy[1] ), Single.Parse( s_NormalString_Abiliy[2] ), Single.Parse( s_NormalString_Abiliy[3] ) );
+					data.vShadow = new Vector4( float.Parse( s_NormalString_Abiliy[0], CultureInfo.InvariantCulture ), float.Parse( s_NormalString_Abiliy[1], CultureInfo.InvariantCulture ), Single.Parse( s_NormalString_Abiliy[2], CultureInfo.InvariantCulture ), Single.Parse( s_NormalString_Abiliy[3], CultureInfo.InvariantCulture ) );
 				}
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "speed" ) 
 			{
 				xmlReader.Read();
-				data.fSpeed = float.Parse(xmlReader.Value ); 
+				data.fSpeed = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture ); 
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "attakground" ) 
 			{
 				xmlReader.Read();
-				if( !isSkip ) data.fAttackground = float.Parse(xmlReader.Value); 
+				if( !isSkip ) data.fAttackground = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture); 
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "killground" ) 
 			{
 				xmlReader.Read();
-				if( !isSkip ) data.fKillground = float.Parse(xmlReader.Value); 
+				if( !isSkip ) data.fKillground = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture); 
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "attack" ) 
 			{
 				xmlReader.Read();
-				if( !isSkip ) data.fAttack = float.Parse(xmlReader.Value); 
+				if( !isSkip ) data.fAttack = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture); 
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "hp" ) 
 			{
 				xmlReader.Read();
-				if( !isSkip ) data.fHp = float.Parse(xmlReader.Value); 
+				if( !isSkip ) data.fHp = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture); 
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "armor" ) 
 			{
 				xmlReader.Read();
-				if( !isSkip ) data.fArmor = float.Parse(xmlReader.Value); 
+				if( !isSkip ) data.fArmor = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture); 
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "down" ) 
@@ -374,7 +375,7 @@ public class stageControl : MonoBehaviour
 			else if ( sName == "comboCancle" ) 
 			{
 				xmlReader.Read();
-				if( !isSkip ) data.fComboCancle = float.Parse(xmlReader.Value); 
+				if( !isSkip ) data.fComboCancle = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture); 
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "push" ) 
@@ -402,14 +403,14 @@ public class stageControl : MonoBehaviour
 				xmlReader.Read();
 				if( !isSkip )
 				{
-					data.fSuperamor = float.Parse(xmlReader.Value); 
+					data.fSuperamor = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture); 
 				}
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "money" ) 
 			{
 				xmlReader.Read();
-				if( !isSkip ) data.fMoney = float.Parse(xmlReader.Value); 
+				if( !isSkip ) data.fMoney = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture); 
 				xmlReader.ReadString(); 
 			}
 			else if ( sName == "keepmode" ) 
@@ -427,7 +428,7 @@ public class stageControl : MonoBehaviour
 				xmlReader.Read();
 				if( !isSkip )
 				{
-					data.fKeepground = float.Parse(xmlReader.Value); 
+					data.fKeepground = float.Parse(xmlReader.Value, CultureInfo.InvariantCulture); 
 					if( isFindEnemy == 2 )
 					{
 						sBossData[nBossCount++] = data; 
@@ -573,32 +574,32 @@ public class stageControl : MonoBehaviour
                     }else if ( nodeName == "color" ) {
 						Abiliystring = node2.InnerText;  
 						s_NormalString_Abiliy = Abiliystring.Split(","[0]);
-						data.vColor = new Color( float.Parse( s_NormalString_Abiliy[0] ), float.Parse( s_NormalString_Abiliy[1] ), Single.Parse( s_NormalString_Abiliy[2] )); 
+						data.vColor = new Color( float.Parse( s_NormalString_Abiliy[0], CultureInfo.InvariantCulture ), float.Parse( s_NormalString_Abiliy[1], CultureInfo.InvariantCulture ), Single.Parse( s_NormalString_Abiliy[2], CultureInfo.InvariantCulture )); 
 					}else if ( nodeName == "sacle" ) {
 						Abiliystring = node2.InnerText;  
 						s_NormalString_Abiliy = Abiliystring.Split(","[0]);
-						data.vScale = new Vector3( float.Parse( s_NormalString_Abiliy[0] ), float.Parse( s_NormalString_Abiliy[1] ), Single.Parse( s_NormalString_Abiliy[2] ) ); 
+						data.vScale = new Vector3( float.Parse( s_NormalString_Abiliy[0], CultureInfo.InvariantCulture ), float.Parse( s_NormalString_Abiliy[1], CultureInfo.InvariantCulture ), Single.Parse( s_NormalString_Abiliy[2], CultureInfo.InvariantCulture ) ); 
 					}else if ( nodeName == "shadow" ) {
 						Abiliystring = node2.InnerText;  
 						s_NormalString_Abiliy = Abiliystring.Split(","[0]);
-						data.vShadow = new Vector4( float.Parse( s_NormalString_Abiliy[0] ), float.Parse( s_NormalString_Abiliy[1] ), Single.Parse( s_NormalString_Abiliy[2] ), Single.Parse( s_NormalString_Abiliy[3] ) ); 
+						data.vShadow = new Vector4( float.Parse( s_NormalString_Abiliy[0], CultureInfo.InvariantCulture ), float.Parse( s_NormalString_Abiliy[1], CultureInfo.InvariantCulture ), Single.Parse( s_NormalString_Abiliy[2], CultureInfo.InvariantCulture ), Single.Parse( s_NormalString_Abiliy[3], CultureInfo.InvariantCulture ) ); 
 					}else if ( nodeName == "speed" ) {
-                        data.fSpeed = Single.Parse(node2.InnerText);  
+                        data.fSpeed = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture);  
                     }else if ( nodeName == "attakground" ) {
-						data.fAttackground = Single.Parse(node2.InnerText);  
+						data.fAttackground = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture);  
                     }else if ( nodeName == "killground" ) {
-						data.fKillground = Single.Parse(node2.InnerText);                     
+						data.fKillground = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture);                     
                     }else if ( nodeName == "attack" ) {
-						data.fAttack = Single.Parse(node2.InnerText);                                         
+						data.fAttack = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture);                                         
                     }else if ( nodeName == "hp" ) {
-						data.fHp = Single.Parse(node2.InnerText);                                                             
+						data.fHp = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture);                                                             
                     }else if ( nodeName == "armor" ) {
-						data.fArmor = Single.Parse(node2.InnerText);      
+						data.fArmor = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture);      
                     }else if ( nodeName == "down" ) {
 						if( node2.InnerText == "true" ) data.bDown = true; 
 						else data.bDown = false;
                     }else if ( nodeName == "comboCancle" ) {
-						data.fComboCancle = Single.Parse(node2.InnerText);  
+						data.fComboCancle = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture);  
                     }else if ( nodeName == "push" ) {
 						if( node2.InnerText == "TRUE" ) data.bPush = true; 
 						else data.bPush = false;
@@ -606,14 +607,14 @@ public class stageControl : MonoBehaviour
 						if( node2.InnerText == "true" ) data.bThrow = true; 
 						else data.bThrow = false;
                     }else if ( nodeName == "superarmor" ) {
-						data.fSuperamor = Single.Parse(node2.InnerText);  
+						data.fSuperamor = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture);  
                     }else if ( nodeName == "money" ) {
-						data.fMoney = Single.Parse(node2.InnerText);   
+						data.fMoney = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture);   
                     }else if ( nodeName == "keepmode" ) {
 						if( node2.InnerText == "true" ) data.bKeepmode = true; 
 						else data.bKeepmode = false;
                     }else if ( nodeName == "keepground" ) {
-						data.fKeepground = Single.Parse(node2.InnerText); 
+						data.fKeepground = Single.Parse(node2.InnerText, CultureInfo.InvariantCulture); 
 						if( isFindEnemy == 2 )
 						{
 							sBossData[nBossCount++] = data; 
@@ -1471,9 +1472,9 @@ public class stageControl : MonoBehaviour
 		/* 백그라운드  제작부분*/
 		BgMap[i]                    = Instantiate (Resources.Load ("prefab/BgMap")) as GameObject; 
 		BgMap[i].transform.parent   = stage_total;
-		BgMap[i].transform.localPosition = new Vector3( float.Parse( backGround1_Data[0] ), float.Parse( backGround1_Data[1] ), float.Parse( backGround1_Data[2] ) ); 		
-		BgMap[i].transform.Rotate( float.Parse( backGround1_Data[3] ), float.Parse( backGround1_Data[4] ), float.Parse( backGround1_Data[5] ) );
-		BgMap[i].transform.localScale = new Vector3( float.Parse( backGround1_Data[6] ), float.Parse( backGround1_Data[7] ), float.Parse( backGround1_Data[8] ) );          
+		BgMap[i].transform.localPosition = new Vector3( float.Parse( backGround1_Data[0], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[1], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[2], CultureInfo.InvariantCulture ) ); 		
+		BgMap[i].transform.Rotate( float.Parse( backGround1_Data[3], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[4], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[5], CultureInfo.InvariantCulture ) );
+		BgMap[i].transform.localScale = new Vector3( float.Parse( backGround1_Data[6], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[7], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[8], CultureInfo.InvariantCulture ) );          
 		
 		BgMap[i].renderer.material.mainTexture                     = Resources.Load("stage/image/" + backGround1_Name, typeof(Texture)) as Texture2D;
 		BgMap[i].renderer.material.mainTextureScale                = new Vector2(1, 1);
@@ -1481,9 +1482,9 @@ public class stageControl : MonoBehaviour
 		i ++;  
 		BgMap[i]                    = Instantiate( Resources.Load("prefab/BgMap" ) ) as GameObject; 
 		BgMap[i].transform.parent   = stage_total;
-		BgMap[i].transform.localPosition = new Vector3( float.Parse( backGround2_Data[0] ), float.Parse( backGround2_Data[1] ), float.Parse( backGround2_Data[2] ) ); 		
-		BgMap[i].transform.Rotate( float.Parse( backGround2_Data[3] ), float.Parse( backGround2_Data[4] ), float.Parse( backGround2_Data[5] ) );
-		BgMap[i].transform.localScale = new Vector3( float.Parse( backGround2_Data[6] ), float.Parse( backGround2_Data[7] ), float.Parse( backGround2_Data[8] ) ); 
+		BgMap[i].transform.localPosition = new Vector3( float.Parse( backGround2_Data[0], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[1], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[2], CultureInfo.InvariantCulture ) ); 		
+		BgMap[i].transform.Rotate( float.Parse( backGround2_Data[3], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[4], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[5], CultureInfo.InvariantCulture ) );
+		BgMap[i].transform.localScale = new Vector3( float.Parse( backGround2_Data[6], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[7], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[8], CultureInfo.InvariantCulture ) ); 
 		BgMap[i].renderer.material.mainTexture                     = Resources.Load("stage/image/" + backGround2_Name, typeof(Texture)) as Texture2D;
 		BgMap[i].renderer.material.mainTextureScale                = new Vector2(1, 1);
 		BgMap[i].renderer.material.mainTextureOffset               = new Vector2(0, 0);
@@ -1574,9 +1575,9 @@ public class stageControl : MonoBehaviour
 		
 		BgMap[i]                    = Instantiate (Resources.Load("prefab/BgMap")) as GameObject; 
 		BgMap[i].transform.parent   = stage_total;
-		BgMap[i].transform.localPosition = new Vector3( float.Parse( backGround1_Data[0] ), float.Parse( backGround1_Data[1] ), float.Parse( backGround1_Data[2] ) ); 		
-		BgMap[i].transform.Rotate( float.Parse( backGround1_Data[3] ), float.Parse( backGround1_Data[4] ), float.Parse( backGround1_Data[5] ) );
-		BgMap[i].transform.localScale = new Vector3( float.Parse( backGround1_Data[6] ), float.Parse( backGround1_Data[7] ), float.Parse( backGround1_Data[8] ) );          
+		BgMap[i].transform.localPosition = new Vector3( float.Parse( backGround1_Data[0], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[1], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[2], CultureInfo.InvariantCulture ) ); 		
+		BgMap[i].transform.Rotate( float.Parse( backGround1_Data[3], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[4], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[5], CultureInfo.InvariantCulture ) );
+		BgMap[i].transform.localScale = new Vector3( float.Parse( backGround1_Data[6], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[7], CultureInfo.InvariantCulture ), float.Parse( backGround1_Data[8], CultureInfo.InvariantCulture ) );          
 		
 		BgMap[i].renderer.material.mainTexture                      = Resources.Load("stage/image/" + backGround1_Name, typeof(Texture)) as Texture2D;
 		BgMap[i].renderer.material.shader							= Shader.Find("Baked Vertex Lighting/Baked Vertex Cutout No Culling 2");
@@ -1586,9 +1587,9 @@ public class stageControl : MonoBehaviour
 			i ++;  
 		BgMap[i]                    = Instantiate( Resources.Load("prefab/BgMap" ) ) as GameObject; 
 		BgMap[i].transform.parent   = stage_total;
-		BgMap[i].transform.localPosition = new Vector3( float.Parse( backGround2_Data[0] ), float.Parse( backGround2_Data[1] ), float.Parse( backGround2_Data[2] ) ); 		
-		BgMap[i].transform.Rotate( float.Parse( backGround2_Data[3] ), float.Parse( backGround2_Data[4] ), float.Parse( backGround2_Data[5] ) );
-		BgMap[i].transform.localScale = new Vector3( float.Parse( backGround2_Data[6] ), float.Parse( backGround2_Data[7] ), float.Parse( backGround2_Data[8] ) ); 
+		BgMap[i].transform.localPosition = new Vector3( float.Parse( backGround2_Data[0], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[1], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[2], CultureInfo.InvariantCulture ) ); 		
+		BgMap[i].transform.Rotate( float.Parse( backGround2_Data[3], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[4], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[5], CultureInfo.InvariantCulture ) );
+		BgMap[i].transform.localScale = new Vector3( float.Parse( backGround2_Data[6], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[7], CultureInfo.InvariantCulture ), float.Parse( backGround2_Data[8], CultureInfo.InvariantCulture ) ); 
 		BgMap[i].renderer.material.mainTexture                      = Resources.Load("stage/image/" + backGround2_Name, typeof(Texture)) as Texture2D;
 		BgMap[i].renderer.material.mainTextureScale                 = new Vector2(1, 1);
 		BgMap[i].renderer.material.mainTextureOffset                = new Vector2(0, 0);
@@ -1607,7 +1608,7 @@ public class stageControl : MonoBehaviour
 		for ( i = 0; i < cNormal_enemy.Length ; i ++ ){
 			ENEMY_REPORT tempcNormal_enemy   = new ENEMY_REPORT();
 			tempcNormal_enemy.Enemy          = enemy_Data[i+1];	
-			tempcNormal_enemy.attack         = float.Parse( enemyNoraml_abiliy[i*3+1] );
+			tempcNormal_enemy.attack         = float.Parse( enemyNoraml_abiliy[i*3+1], CultureInfo.InvariantCulture );
 			tempcNormal_enemy.hp             = int.Parse( enemyNoraml_abiliy[i*3+2] );
 			tempcNormal_enemy.money          = int.Parse( enemyNoraml_abiliy[i*3+3] );
 			
@@ -1638,7 +1639,7 @@ public class stageControl : MonoBehaviour
 		for ( i = 0; i < cTarget_enemy.Length ; i ++ ){
 			ENEMY_REPORT tempcTarget_enemy     = new ENEMY_REPORT();
 			tempcTarget_enemy.Enemy            = target_enemy_Data[i+1];
-			tempcTarget_enemy.attack           = float.Parse( target_enemy_abiliy[i*4+1] );
+			tempcTarget_enemy.attack           = float.Parse( target_enemy_abiliy[i*4+1], CultureInfo.InvariantCulture );
 			tempcTarget_enemy.hp               = int.Parse( target_enemy_abiliy[i*4+2] );
 			tempcTarget_enemy.money            = int.Parse( target_enemy_abiliy[i*4+3] );
 			tempcTarget_enemy.super_armor_chance = int.Parse( target_enemy_abiliy[i*4+4] );
@@ -1661,7 +1662,7 @@ public class stageControl : MonoBehaviour
 		for ( i = 0; i < cRecall_enemy.Length ; i ++ ){
 			ENEMY_REPORT tempcRecall_enemy     = new ENEMY_REPORT();
 			tempcRecall_enemy.Enemy            = recall_data[i+1];	
-			tempcRecall_enemy.attack           = float.Parse( recall_enemy_abiliy[i*3+1] );
+			tempcRecall_enemy.attack           = float.Parse( recall_enemy_abiliy[i*3+1], CultureInfo.InvariantCulture );
 			tempcRecall_enemy.hp               = int.Parse( recall_enemy_abiliy[i*3+2] );
 			tempcRecall_enemy.money            = int.Parse( recall_enemy_abiliy[i*3+3] );
 			
@@ -2459,22 +2460,22 @@ public class stageControl : MonoBehaviour
 			temp_setData.c_type3       = comma[0];
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.speed         = float.Parse(comma[0]);
+			temp_setData.speed         = float.Parse(comma[0], CultureInfo.InvariantCulture);
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.killground    = float.Parse(comma[0]);
+			temp_setData.killground    = float.Parse(comma[0], CultureInfo.InvariantCulture);
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.attack_ground = float.Parse(comma[0]);
+			temp_setData.attack_ground = float.Parse(comma[0], CultureInfo.InvariantCulture);
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.color         = new Color( float.Parse( comma[0] ), float.Parse( comma[1] ), Single.Parse( comma[2] ), Single.Parse( comma[3] ) ); 
+			temp_setData.color         = new Color( float.Parse( comma[0], CultureInfo.InvariantCulture ), float.Parse( comma[1], CultureInfo.InvariantCulture ), Single.Parse( comma[2], CultureInfo.InvariantCulture ), Single.Parse( comma[3], CultureInfo.InvariantCulture ) ); 
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.scale         = new Vector3( float.Parse( comma[0] ), float.Parse( comma[1] ), Single.Parse( comma[2] ) ); 
+			temp_setData.scale         = new Vector3( float.Parse( comma[0], CultureInfo.InvariantCulture ), float.Parse( comma[1], CultureInfo.InvariantCulture ), Single.Parse( comma[2], CultureInfo.InvariantCulture ) ); 
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.Shadow        = new Vector4( float.Parse( comma[0] ), float.Parse( comma[1] ), Single.Parse( comma[2] ), Single.Parse( comma[3] ) ); 
+			temp_setData.Shadow        = new Vector4( float.Parse( comma[0], CultureInfo.InvariantCulture ), float.Parse( comma[1], CultureInfo.InvariantCulture ), Single.Parse( comma[2], CultureInfo.InvariantCulture ), Single.Parse( comma[3], CultureInfo.InvariantCulture ) ); 
 		        if( temp_setData.enemy_Name == "zombie_shield" ) temp_setData.Enemy_Type = ENEMYTYPE.NormalShield;
 		        else if( temp_setData.enemy_Name == "zombie_gun" )    temp_setData.Enemy_Type = ENEMYTYPE.NormalGun;
 		        else if( temp_setData.enemy_Name == "zombie_dog" )    temp_setData.Enemy_Type = ENEMYTYPE.Dog;
@@ -2529,22 +2530,22 @@ public class stageControl : MonoBehaviour
 			temp_setData.c_type3       = comma[0];
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.speed         = float.Parse(comma[0]);
+			temp_setData.speed         = float.Parse(comma[0], CultureInfo.InvariantCulture);
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.killground    = float.Parse(comma[0]);
+			temp_setData.killground    = float.Parse(comma[0], CultureInfo.InvariantCulture);
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.attack_ground = float.Parse(comma[0]);
+			temp_setData.attack_ground = float.Parse(comma[0], CultureInfo.InvariantCulture);
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.color         = new Color( float.Parse( comma[0] ), float.Parse( comma[1] ), Single.Parse( comma[2] ), Single.Parse( comma[3] ) ); 
+			temp_setData.color         = new Color( float.Parse( comma[0], CultureInfo.InvariantCulture ), float.Parse( comma[1], CultureInfo.InvariantCulture ), Single.Parse( comma[2], CultureInfo.InvariantCulture ), Single.Parse( comma[3], CultureInfo.InvariantCulture ) ); 
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.scale         = new Vector3( float.Parse( comma[0] ), float.Parse( comma[1] ), Single.Parse( comma[2] ) ); 
+			temp_setData.scale         = new Vector3( float.Parse( comma[0], CultureInfo.InvariantCulture ), float.Parse( comma[1], CultureInfo.InvariantCulture ), Single.Parse( comma[2], CultureInfo.InvariantCulture ) ); 
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.Shadow        = new Vector4( float.Parse( comma[0] ), float.Parse( comma[1] ), Single.Parse( comma[2] ), Single.Parse( comma[3] ) ); 
+			temp_setData.Shadow        = new Vector4( float.Parse( comma[0], CultureInfo.InvariantCulture ), float.Parse( comma[1], CultureInfo.InvariantCulture ), Single.Parse( comma[2], CultureInfo.InvariantCulture ), Single.Parse( comma[3], CultureInfo.InvariantCulture ) ); 
 			
 			temp_setData.Enemy_Type    = ENEMYTYPE.Elite;
 			i++;
@@ -2601,22 +2602,22 @@ public class stageControl : MonoBehaviour
 			temp_setData.c_type3       = comma[0];
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.speed         = float.Parse(comma[0]);
+			temp_setData.speed         = float.Parse(comma[0], CultureInfo.InvariantCulture);
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.killground    = float.Parse(comma[0]);
+			temp_setData.killground    = float.Parse(comma[0], CultureInfo.InvariantCulture);
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.attack_ground = float.Parse(comma[0]);
+			temp_setData.attack_ground = float.Parse(comma[0], CultureInfo.InvariantCulture);
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.color         = new Color( float.Parse( comma[0] ), float.Parse( comma[1] ), Single.Parse( comma[2] ), Single.Parse( comma[3] ) ); 
+			temp_setData.color         = new Color( float.Parse( comma[0], CultureInfo.InvariantCulture ), float.Parse( comma[1], CultureInfo.InvariantCulture ), Single.Parse( comma[2], CultureInfo.InvariantCulture ), Single.Parse( comma[3], CultureInfo.InvariantCulture ) ); 
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.scale         = new Vector3( float.Parse( comma[0] ), float.Parse( comma[1] ), Single.Parse( comma[2] ) ); 
+			temp_setData.scale         = new Vector3( float.Parse( comma[0], CultureInfo.InvariantCulture ), float.Parse( comma[1], CultureInfo.InvariantCulture ), Single.Parse( comma[2], CultureInfo.InvariantCulture ) ); 
 			i++;
 			comma    = splitStr[i].Split(","[0]);
-			temp_setData.Shadow        = new Vector4( float.Parse( comma[0] ), float.Parse( comma[1] ), Single.Parse( comma[2] ), Single.Parse( comma[3] ) ); 
+			temp_setData.Shadow        = new Vector4( float.Parse( comma[0], CultureInfo.InvariantCulture ), float.Parse( comma[1], CultureInfo.InvariantCulture ), Single.Parse( comma[2], CultureInfo.InvariantCulture ), Single.Parse( comma[3], CultureInfo.InvariantCulture ) ); 
 			
 			//타입체크	
 			temp_setData.Enemy_Type = SelectBossType( temp_setData.c_type3 );

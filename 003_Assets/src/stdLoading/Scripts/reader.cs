@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 using System.Xml;
 
 [Serializable]
@@ -72,13 +73,13 @@ public class StoryReader : MonoBehaviour
 					storyDataList[index].rectIndex = int.Parse(tempStr);
 				} else if(j.Name == "rect") {
 					buf = tempStr.Split(","[0]);
-					tempRect = new Rect(	float.Parse(buf[0]),
-										float.Parse(buf[1]),
-										float.Parse(buf[2]),
-										float.Parse(buf[3]));
+					tempRect = new Rect(	float.Parse(buf[0], CultureInfo.InvariantCulture),
+										float.Parse(buf[1], CultureInfo.InvariantCulture),
+										float.Parse(buf[2], CultureInfo.InvariantCulture),
+										float.Parse(buf[3], CultureInfo.InvariantCulture));
 					storyDataList[index].rect = tempRect;
 				} else if(j.Name == tempRot) {
-					storyDataList[index].rot = float.Parse(tempStr);
+					storyDataList[index].rot = float.Parse(tempStr, CultureInfo.InvariantCulture);
 				} else if(j.Name == "type") {
 					if(tempStr == "text") 
 						storyDataList[index].type = StoryMentType.Text;
@@ -92,9 +93,9 @@ public class StoryReader : MonoBehaviour
 					storyDataList[index].texture = Resources.Load(tempStr, typeof(Texture)) as Texture;
 				} else if(j.Name == tempPos && storyDataList[index].type == StoryMentType.Image) {
 					buf = tempStr.Split(","[0]);
-					storyDataList[index].pos = new Vector2(float.Parse(buf[0]), float.Parse(buf[1]));
+					storyDataList[index].pos = new Vector2(float.Parse(buf[0], CultureInfo.InvariantCulture), float.Parse(buf[1], CultureInfo.InvariantCulture));
 				} else if(j.Name == tempScale && storyDataList[index].type == StoryMentType.Image) {
-					storyDataList[index].scale = float.Parse(tempStr);
+					storyDataList[index].scale = float.Parse(tempStr, CultureInfo.InvariantCulture);
 				}
 			}
 			

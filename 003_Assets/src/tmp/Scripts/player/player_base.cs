@@ -1,5 +1,6 @@
 using UnityEngine;
 using System;
+using System.Globalization;
 
 public partial class player_base : MonoBehaviour
 {
@@ -14,27 +15,27 @@ public partial class player_base : MonoBehaviour
 		TestText = txt.text;
 		
 		string[] lineArray = TestText.Split("\n"[0]);
-		skill06_sp = float.Parse(lineArray[6]);
-		skill07_sp = float.Parse(lineArray[7]);
-		skill08_sp = float.Parse(lineArray[8]);
-		skill09_sp = float.Parse(lineArray[9]);
-		skill10_sp = float.Parse(lineArray[10]);
+		skill06_sp = float.Parse(lineArray[6], CultureInfo.InvariantCulture);
+		skill07_sp = float.Parse(lineArray[7], CultureInfo.InvariantCulture);
+		skill08_sp = float.Parse(lineArray[8], CultureInfo.InvariantCulture);
+		skill09_sp = float.Parse(lineArray[9], CultureInfo.InvariantCulture);
+		skill10_sp = float.Parse(lineArray[10], CultureInfo.InvariantCulture);
 		
-		skill11_sp = float.Parse(lineArray[11]);
-		skill12_sp = float.Parse(lineArray[12]);
-		skill13_sp = float.Parse(lineArray[13]);
-		skill14_sp = float.Parse(lineArray[14]);
-		skill15_sp = float.Parse(lineArray[15]);
+		skill11_sp = float.Parse(lineArray[11], CultureInfo.InvariantCulture);
+		skill12_sp = float.Parse(lineArray[12], CultureInfo.InvariantCulture);
+		skill13_sp = float.Parse(lineArray[13], CultureInfo.InvariantCulture);
+		skill14_sp = float.Parse(lineArray[14], CultureInfo.InvariantCulture);
+		skill15_sp = float.Parse(lineArray[15], CultureInfo.InvariantCulture);
 
-		skill16_sp = float.Parse(lineArray[16]);
-		skill17_sp = float.Parse(lineArray[17]);
-		skill18_sp = float.Parse(lineArray[18]);
-		skill19_sp = float.Parse(lineArray[19]);
-		skill20_sp = float.Parse(lineArray[20]);
-		skill21_sp = float.Parse(lineArray[21]);
-		skill22_sp = float.Parse(lineArray[22]);
+		skill16_sp = float.Parse(lineArray[16], CultureInfo.InvariantCulture);
+		skill17_sp = float.Parse(lineArray[17], CultureInfo.InvariantCulture);
+		skill18_sp = float.Parse(lineArray[18], CultureInfo.InvariantCulture);
+		skill19_sp = float.Parse(lineArray[19], CultureInfo.InvariantCulture);
+		skill20_sp = float.Parse(lineArray[20], CultureInfo.InvariantCulture);
+		skill21_sp = float.Parse(lineArray[21], CultureInfo.InvariantCulture);
+		skill22_sp = float.Parse(lineArray[22], CultureInfo.InvariantCulture);
 		
-		skill23_sp = float.Parse(lineArray[23]);
+		skill23_sp = float.Parse(lineArray[23], CultureInfo.InvariantCulture);
 		
 	}
 	

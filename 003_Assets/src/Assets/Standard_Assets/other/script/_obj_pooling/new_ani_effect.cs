@@ -158,8 +158,8 @@ public class new_ani_effect : MonoBehaviour
 					attack_on2 = false;
 					a_d1 = attack_data[0];
 					a_d2 = attack_data[1];
-					a_d3 = float.Parse(attack_data[2]);
-					a_d4 = float.Parse(attack_data[3]);
+					a_d3 = float.Parse(attack_data[2], CultureInfo.InvariantCulture);
+					a_d4 = float.Parse(attack_data[3], CultureInfo.InvariantCulture);
 					a_d5 = attack_data[4];
 					attack_mode=true;
 				}
@@ -396,7 +396,7 @@ public class new_ani_effect : MonoBehaviour
 				}
 				else if(step_count==1)
 				{
-					ani_total = (int)float.Parse(split[c]);
+					ani_total = (int)float.Parse(split[c], CultureInfo.InvariantCulture);
 					step = "frame_time";
 					step_count=-1;
 				}
@@ -408,8 +408,8 @@ public class new_ani_effect : MonoBehaviour
 					step_count--;
 				else if(step_count==-2)
 				{
-					ani_frame_time = new float[(int)float.Parse(split[c])];
-					i = (int)float.Parse(split[c]);
+					ani_frame_time = new float[(int)float.Parse(split[c], CultureInfo.InvariantCulture)];
+					i = (int)float.Parse(split[c], CultureInfo.InvariantCulture);
 					
 					step_count=0;
 				}
@@ -417,7 +417,7 @@ public class new_ani_effect : MonoBehaviour
 				{
 					if(step_count!=i)
 					{
-						ani_frame_time[step_count]=float.Parse(split[c]);
+						ani_frame_time[step_count]=float.Parse(split[c], CultureInfo.InvariantCulture);
 						step_count++;
 					}
 					else
@@ -433,8 +433,8 @@ public class new_ani_effect : MonoBehaviour
 			{
 				if(step_count==-1)
 				{
-					ani_frame_data = new string[(int)float.Parse(split[c])];
-					i = (int)float.Parse(split[c]);
+					ani_frame_data = new string[(int)float.Parse(split[c], CultureInfo.InvariantCulture)];
+					i = (int)float.Parse(split[c], CultureInfo.InvariantCulture);
 					step_count=0;
 				}
 				else if(step_count>=0)
