@@ -1,7 +1,7 @@
 using UnityEngine;
 
 [System.Serializable]
-public class q : MonoBehaviour {
+public class AUIManager : MonoBehaviour {
 	public  void Main ()  {
 	}
 }
