@@ -1,5 +1,6 @@
 using UnityEngine;
 using UnityScript.Lang;
+using System.Globalization;
 
 [System.Serializable]
 public class enemy_base : MonoBehaviour
@@ -2576,11 +2577,11 @@ public class enemy_base : MonoBehaviour
                     {
                         enemy_base myScript = zombieList[i];
 
-                        if (myScript)
+                        if (myScript && !myScript.dead)
                         {
                             myScript.defence = false;
                             myScript.fVital = -1;
-                            myScript.hurt_enemy(-1);
+                            myScript.hurt_enemy(myScript.fArmor);
                         }
                     }
                 }
@@ -3091,6 +3092,8 @@ public class enemy_base : MonoBehaviour
                             this.my_transform.position = _position2;
                         }
 
+                        damage = 0;
+
                         if (this.fVital <= 0)
                         {
                             this.SetSuper(false);
@@ -3143,6 +3146,8 @@ public class enemy_base : MonoBehaviour
                                         this.my_transform.position = _position2;
                                     }
 
+                                    damage = 0;
+
                                     if (this.fVital <= 0)
                                     {
                                         this.SetSuper(false);
@@ -3192,6 +3197,8 @@ public class enemy_base : MonoBehaviour
                                     _position2.y = _y;
                                     this.my_transform.position = _position2;
                                 }
+
+                                damage = 0;
 
                                 if (this.fVital <= 0)
                                 {
@@ -4956,7 +4963,7 @@ public class enemy_base : MonoBehaviour
                 }
                 else if (skill_reader_number == 1)
                 {
-                    ani_enemy_script.ani_total = (int)float.Parse(strArr[i]);
+                    ani_enemy_script.ani_total = (int)float.Parse(strArr[i], CultureInfo.InvariantCulture);
                     skill_reader_type = "frame_time";
                     skill_reader_number = -1;
                 }
@@ -4970,8 +4977,8 @@ public class enemy_base : MonoBehaviour
                 else if (skill_reader_number == -2)
                 {
                     ani_enemy_script.ani_frame_time
-                        = new float[(int)float.Parse(strArr[i])];
-                    j = (int)float.Parse(strArr[i]);
+                        = new float[(int)float.Parse(strArr[i], CultureInfo.InvariantCulture)];
+                    j = (int)float.Parse(strArr[i], CultureInfo.InvariantCulture);
                     skill_reader_number = 0;
                 }
                 else if (skill_reader_number >= 0)
@@ -4985,16 +4992,16 @@ public class enemy_base : MonoBehaviour
                     {
                         if (skill_reader_number == 0)
                         {
-                            if (float.Parse(strArr[i]) >= 1)
+                            if (float.Parse(strArr[i], CultureInfo.InvariantCulture) >= 1)
                                 ani_enemy_script.ani_frame_time[skill_reader_number] = 1;
                             else
                                 ani_enemy_script.ani_frame_time[skill_reader_number]
-                                      = float.Parse(strArr[i]);
+                                      = float.Parse(strArr[i], CultureInfo.InvariantCulture);
                         }
                         else
                         {
                             ani_enemy_script.ani_frame_time[skill_reader_number]
-                                  = float.Parse(strArr[i]);
+                                  = float.Parse(strArr[i], CultureInfo.InvariantCulture);
                         }
 
                         skill_reader_number = skill_reader_number + 1;
@@ -5006,8 +5013,8 @@ public class enemy_base : MonoBehaviour
                 if (skill_reader_number == -1)
                 {
                     ani_enemy_script.ani_frame_data
-                        = new string[(int)float.Parse(strArr[i])];
-                    j = (int)float.Parse(strArr[i]);
+                        = new string[(int)float.Parse(strArr[i], CultureInfo.InvariantCulture)];
+                    j = (int)float.Parse(strArr[i], CultureInfo.InvariantCulture);
                     skill_reader_number = 0;
                 }
                 else if (skill_reader_number >= 0)

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
@@ -157,8 +158,8 @@ public class new_ani_effect : MonoBehaviour
 					attack_on2 = false;
 					a_d1 = attack_data[0];
 					a_d2 = attack_data[1];
-					a_d3 = float.Parse(attack_data[2]);
-					a_d4 = float.Parse(attack_data[3]);
+					a_d3 = float.Parse(attack_data[2], CultureInfo.InvariantCulture);
+					a_d4 = float.Parse(attack_data[3], CultureInfo.InvariantCulture);
 					a_d5 = attack_data[4];
 					attack_mode=true;
 				}
@@ -301,13 +302,13 @@ public class new_ani_effect : MonoBehaviour
 					}
 					
 					//size
-					status_me.localScale = new Vector3(float.Parse(split[1]),1,float.Parse(split[2]));
+					status_me.localScale = new Vector3(float.Parse(split[1], CultureInfo.InvariantCulture),1,float.Parse(split[2], CultureInfo.InvariantCulture));
 					
 					
 					if(bIsDamage == false)
 					{
-						myMaterial.mainTextureScale = new Vector2(float.Parse(split[3]),float.Parse(split[4]));
-						myMaterial.mainTextureOffset = new Vector2(float.Parse(split[5]),float.Parse(split[6]));
+						myMaterial.mainTextureScale = new Vector2(float.Parse(split[3], CultureInfo.InvariantCulture),float.Parse(split[4], CultureInfo.InvariantCulture));
+						myMaterial.mainTextureOffset = new Vector2(float.Parse(split[5], CultureInfo.InvariantCulture),float.Parse(split[6], CultureInfo.InvariantCulture));
 					}
 					
 					
@@ -395,7 +396,7 @@ public class new_ani_effect : MonoBehaviour
 				}
 				else if(step_count==1)
 				{
-					ani_total = (int)float.Parse(split[c]);
+					ani_total = (int)float.Parse(split[c], CultureInfo.InvariantCulture);
 					step = "frame_time";
 					step_count=-1;
 				}
@@ -407,8 +408,8 @@ public class new_ani_effect : MonoBehaviour
 					step_count--;
 				else if(step_count==-2)
 				{
-					ani_frame_time = new float[(int)float.Parse(split[c])];
-					i = (int)float.Parse(split[c]);
+					ani_frame_time = new float[(int)float.Parse(split[c], CultureInfo.InvariantCulture)];
+					i = (int)float.Parse(split[c], CultureInfo.InvariantCulture);
 					
 					step_count=0;
 				}
@@ -416,7 +417,7 @@ public class new_ani_effect : MonoBehaviour
 				{
 					if(step_count!=i)
 					{
-						ani_frame_time[step_count]=float.Parse(split[c]);
+						ani_frame_time[step_count]=float.Parse(split[c], CultureInfo.InvariantCulture);
 						step_count++;
 					}
 					else
@@ -432,8 +433,8 @@ public class new_ani_effect : MonoBehaviour
 			{
 				if(step_count==-1)
 				{
-					ani_frame_data = new string[(int)float.Parse(split[c])];
-					i = (int)float.Parse(split[c]);
+					ani_frame_data = new string[(int)float.Parse(split[c], CultureInfo.InvariantCulture)];
+					i = (int)float.Parse(split[c], CultureInfo.InvariantCulture);
 					step_count=0;
 				}
 				else if(step_count>=0)
