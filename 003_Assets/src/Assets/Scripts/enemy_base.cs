@@ -3367,6 +3367,8 @@ public class enemy_base : MonoBehaviour
                             this.my_transform.position = _position2;
                         }
 
+                        damage = 0;
+
                         if (this.fVital <= 0)
                         {
                             this.busy = true;
@@ -3415,6 +3417,8 @@ public class enemy_base : MonoBehaviour
                                         this.my_transform.position = _position2;
                                     }
 
+                                    damage = 0;
+
                                     if (this.fVital <= 0)
                                     {
                                         this.busy = true;
@@ -3459,6 +3463,8 @@ public class enemy_base : MonoBehaviour
                                     _position2.y = _y;
                                     this.my_transform.position = _position2;
                                 }
+
+                                damage = 0;
 
                                 if (this.fVital <= 0)
                                 {
