@@ -70,6 +70,7 @@ public class GameTests
 			s1_gui g = Gui;
 			player_base p = Hitman;
 			Assert.True(s.RunUntil(() => g.bWayPoint_Event && p.transform.position.x < -8, 5));	// the cut-in; the hitman off-screen
+			Assert.Equal(minutes, g.nGame_MinTime);	// the clock starts when the cut-in ends
 			Assert.True(s.RunUntil(() => p.game_ready == 1, 200));
 			Assert.True(p.transform.position.x > -7.5f);
 			Fight(s);
@@ -78,7 +79,6 @@ public class GameTests
 			Assert.Contains("tex gui/stage/icon_new_hp", screen);
 			Assert.Contains("tex stage/image/stageLabel", screen);
 			Assert.Equal(10, p.enemy_all.Count(e => e != null));
-			Assert.Equal(minutes, g.nGame_MinTime);
 			Assert.True(WaitClock(s, () => g.nGame_MinTime == minutes - 1 && g.nGame_SecTime == 59));
 			Assert.Empty(Engine.Errors);
 		}
