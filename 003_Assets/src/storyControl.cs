@@ -236,7 +236,6 @@ public class storyControl : MonoBehaviour {
 		if (!txTempRigthtTexture)
 			bIs_notRight = true;
 
-		nNow_Stage = (nNow_Stage !=0)?nNow_Stage:1; // newbie
 		txSkip = Resources.Load("story/image/skip",typeof(Texture)) as Texture2D;
 		txRight = Resources.Load("story/image/right",typeof(Texture)) as Texture2D;
 		txLeft = Resources.Load("story/image/left",typeof(Texture)) as Texture2D;
