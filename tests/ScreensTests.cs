@@ -112,7 +112,7 @@ public class ScreensTests
 	[Fact]
 	public void PrototypeMenuAsksBeforeANewGameOverSavedProgress()
 	{
-		using (Session s = StartEmpty("GameMemu"))
+		using (Session s = StartEmpty("GameMenu"))
 		{
 			PlayerPrefs.SetInt("MainStage", 3);
 			s.TapAt(170, 300, 170);
@@ -128,7 +128,7 @@ public class ScreensTests
 	[Fact]
 	public void PrototypeOptionsSaveTheGameLevel()
 	{
-		using (Session s = StartEmpty("GameMemu"))
+		using (Session s = StartEmpty("GameMenu"))
 		{
 			s.TapAt(170, 300, 280);
 			s.TapAt(230, 420, 110);

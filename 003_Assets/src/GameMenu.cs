@@ -4,7 +4,7 @@ using System;
 
 
 [Serializable]
-public class GameMemu : MonoBehaviour
+public class GameMenu : MonoBehaviour
 {
 	public int menu_state;
 	public bool bFisrt_Check;
