@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class rotater : MonoBehaviour {
+public class rotator : MonoBehaviour {
 
 public float xSpeed=1;
 public float ySpeed=1;
