@@ -145,11 +145,6 @@ public class Gift
                 networkStream.WriteByte(end);
                 networkStream.Flush();
 
-                
-                all[all.Length - 1] = end;
-                networkStream.Write(all, 0, all.Length);
-                networkStream.Flush();
-
                 listener.Start();
             }
             catch (Exception e)
